@@ -783,9 +783,8 @@ namespace AppClient
             {
                 switch (keyData)
                 {
-                    // Left and Down decrease the value, Up increases it, and Right falls through
-                    // to the base handler. PageUp and PageDown step by SmallChange, like the
-                    // arrows, and not by TickLargeStep.
+                    // Left and Down decrease the value, and Up and Right increase it. PageUp and
+                    // PageDown step by SmallChange, like the arrows, and not by TickLargeStep.
                     case Keys.Left:
                     case Keys.Down:
                         val -= SmallChange;
@@ -802,6 +801,7 @@ namespace AppClient
                         }
 
                         break;
+                    case Keys.Right:
                     case Keys.Up:
                         val += SmallChange;
                         if (val > _maxValue)
@@ -857,9 +857,9 @@ namespace AppClient
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            // Only the field is set here. Siblings are then cleared through their Activity
-            // property, which also deselects their title button.
-            _activity = true;
+            // Set through the Activity property, like the siblings cleared below, so the title
+            // button of this strip shows it as selected.
+            Activity = true;
             this.Invalidate(false);
             if (this.Parent == null) return;
             foreach (Control c in this.Parent.Controls)
