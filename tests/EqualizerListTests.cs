@@ -139,6 +139,13 @@ namespace AppClient.Tests
             eq.HlpItems.Add(new HlpItem { HorL = "L", Visible = true });
             eq.SetHlp("H", 100, 0x02, 0);
             eq.SetHlp("L", 20000, 0x02, 1);
+            // A handle is above a band at the same place (the default screen puts the off
+            // low-pass and the last band both at 20 kHz, 0 dB).
+            eq.PeqCount = 1;
+            eq.SetEq(0, 0, 20000, 0f, 4.32f, 0);
+            eq.Down(eq.ToPoint(20000, 0));
+            eq.Up(PointF.Empty);
+            Assert.AreEqual("L", eq.SelectedHlpItem.HorL);
             // The handle sits on the curve at its Fc (-3 dB).
             eq.Down(eq.ToPoint(100, -3));
             eq.Drag(eq.ToPoint(200, -3));

@@ -437,6 +437,13 @@ namespace WinCtls
             this.DrawCurve(g, r, this.MainCurveColor, 2f, _mainPeq, count, _mainHlp);
             g.ResetClip();
 
+            // The current band is drawn last above the other bands.
+            int n = Math.Min(this.PeqCount, _mainPeq.Length);
+            for (int i = 0; i < n; i++)
+                if (i != _currEqIndex) this.DrawBand(g, i);
+            if (_currEqIndex >= 0 && _currEqIndex < n) this.DrawBand(g, _currEqIndex);
+            // Handles go over the bands: at the ends of the range they share a place with the
+            // outer bands, and the curve is the only place a filter frequency can be dragged.
             foreach (HlpItem item in this.HlpItems)
             {
                 if (!item.Visible) continue;
@@ -446,11 +453,6 @@ namespace WinCtls
                     g.FillRectangle(b, rc);
                 this.DrawLabel(g, item.Text, rc);
             }
-            // The current band is drawn last so it stays on top.
-            int n = Math.Min(this.PeqCount, _mainPeq.Length);
-            for (int i = 0; i < n; i++)
-                if (i != _currEqIndex) this.DrawBand(g, i);
-            if (_currEqIndex >= 0 && _currEqIndex < n) this.DrawBand(g, _currEqIndex);
         }
 
         private void DrawGrid(Graphics g, RectangleF r)
@@ -545,7 +547,20 @@ namespace WinCtls
         {
             base.OnMouseDown(e);
             if (e.Button != MouseButtons.Left) return;
-            // The current band is on top, so it is hit first; then the others from the top down.
+            // Handles are drawn on top, so they are hit first.
+            foreach (HlpItem item in this.HlpItems)
+            {
+                PointF c = this.HandleCenter(item);
+                if (!item.Visible || !Around(c, this.HlpItemSize).Contains(e.Location)) continue;
+                _dragHlp = item;
+                _grab = new SizeF(c.X - e.X, 0);
+                this.SelectType = Select.HLP;
+                this.SelectedHlpItem = item;
+                foreach (HlpItem h in this.HlpItems) h.IsSelect = h == item;
+                this.Invalidate();
+                return;
+            }
+            // Then the current band, which is above the other bands; then the others from the top down.
             int n = Math.Min(this.PeqCount, _mainPeq.Length);
             List<int> order = Enumerable.Range(0, n).Reverse().ToList();
             if (order.Remove(_currEqIndex)) order.Insert(0, _currEqIndex);
@@ -558,18 +573,6 @@ namespace WinCtls
                 this.SelectType = Select.PEQ;
                 this.CurrEqIndex = i;
                 if (this.EqPressed != null) this.EqPressed(this, EventArgs.Empty);
-                return;
-            }
-            foreach (HlpItem item in this.HlpItems)
-            {
-                PointF c = this.HandleCenter(item);
-                if (!item.Visible || !Around(c, this.HlpItemSize).Contains(e.Location)) continue;
-                _dragHlp = item;
-                _grab = new SizeF(c.X - e.X, 0);
-                this.SelectType = Select.HLP;
-                this.SelectedHlpItem = item;
-                foreach (HlpItem h in this.HlpItems) h.IsSelect = h == item;
-                this.Invalidate();
                 return;
             }
         }
