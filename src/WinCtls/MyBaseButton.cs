@@ -13,7 +13,7 @@ namespace WinCtls
     /// </summary>
     public class MyBaseButton : Button
     {
-        private Color _baseColor = Color.FromArgb(0, 16, 31);
+        private Color _baseColor = Color.FromArgb(51, 161, 224);
         private Color _innerBorderColor = Color.FromArgb(200, 255, 255, 255);
         private Color _triColor = Color.Empty;
         private float _triRight = 4f;
