@@ -144,6 +144,74 @@ namespace AppClient.Tests
             Assert.IsNotNull(_dev.WaitLine("EQ Out0 band 5", 100));
         }
 
+        private static void Drag(Control c, params System.Drawing.PointF[] path)
+        {
+            DeviceTests.Raise(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, (int)path[0].X, (int)path[0].Y, 0));
+            foreach (System.Drawing.PointF p in path)
+                DeviceTests.Raise(c, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, (int)p.X, (int)p.Y, 0));
+            System.Drawing.PointF end = path[path.Length - 1];
+            DeviceTests.Raise(c, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, (int)end.X, (int)end.Y, 0));
+        }
+
+        [Test]
+        public void J3_DraggingABandPointMovesItsSliderAndSends()
+        {
+            Start(5);
+            EqualizerList eq = Find<EqualizerList>(F2, "Eq");
+            Drag(eq, eq.ToPoint(125, 0), eq.ToPoint(160, 3), eq.ToPoint(200, 6));
+            EqBand band = CSysMess.Dm.EqList["Out0"][8];
+            Assert.AreEqual(200, band.Fc, 10);
+            Assert.AreEqual(600, band.Gain, 30);
+            Assert.AreEqual(band.Gain / 100f, Band(8).Gain, 0.001);
+            Assert.AreEqual(band.Fc, Band(8).Fc);
+            Assert.IsNotNull(_dev.WaitLine("EQ Out0 band 8 fc=" + band.Fc, 100), "sent on mouse-up");
+            Assert.AreEqual(band.Gain, CSysMess.Dm.EqList["Out1"][8].Gain);
+        }
+
+        [Test]
+        public void J5_DraggingTheHighPassHandleStoresShowsAndSends()
+        {
+            Start(5);
+            EqualizerList eq = Find<EqualizerList>(F2, "Eq");
+            Drag(eq, eq.ToPoint(20, eq.ResponseDb(20)), eq.ToPoint(60, 0), eq.ToPoint(100, 0));
+            HpLp hp = CSysMess.Dm.HpList["Out0"];
+            Assert.AreEqual(100, hp.Fc, 5);
+            Assert.AreEqual(0, hp.Bypass);
+            Assert.AreEqual(hp.Fc + " Hz", Find<Label>(AppCommon.OpenForm["Frm003"], "lbl_HpFc").Text);
+            Assert.AreEqual(0, _dev.Lines.Count(l => l.StartsWith("HP")), "sent only after 150 ms");
+            Assert.AreEqual("HP Out0 fc=" + hp.Fc + " type=0 bypass=0", _dev.WaitLine("HP Out0", 1000));
+            Assert.AreEqual("HP Out1 fc=" + hp.Fc + " type=0 bypass=0", _dev.WaitLine("HP Out1", 1000));
+        }
+
+        [Test]
+        public void J6_ChannelButtonTogglesItsOverlay()
+        {
+            Start(5);
+            EqualizerList eq = Find<EqualizerList>(F2, "Eq");
+            Button out2 = Find<Button>(F2.Controls.Find("pnl_Btn", true)[0], "Out2");
+            CSysMess.Dm.EqList["Out2"][0].Gain = 500;
+            out2.PerformClick();
+            Assert.AreEqual(5f, eq.PeqList[2][0].Gain, 0.001);
+            Assert.IsTrue(eq.HLpList.ContainsKey(2));
+            out2.PerformClick();
+            Assert.IsFalse(eq.PeqList.ContainsKey(2));
+        }
+
+        [Test]
+        public void J12_MixChannelButtonsShowGainsAndGreyDisabledInputs()
+        {
+            Start(5);
+            Form f5 = AppCommon.OpenForm["Frm005"];
+            CSysMess.Dm.MixList["Out3"]["In1"].Gain = 80;
+            Find<Button>(f5, "Out3").PerformClick();
+            Assert.AreEqual(80f, Find<MixBar>(f5, "In1").Value, 0.001);
+            Assert.IsTrue(Find<MixBar>(f5, "In3").Enabled);
+            Assert.IsFalse(Find<MixBar>(f5, "In4").Enabled, "source 1 enables In0-In3 only");
+            CSysMess.Dm.InSrc.InSrc2 = 2;
+            ((Frm005)f5).RefreshForm();
+            Assert.IsTrue(Find<MixBar>(f5, "In7").Enabled);
+        }
+
         [Test]
         public void J4_BandBypassSendsAtOnceAndRecomputesAllBypass()
         {
