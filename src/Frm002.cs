@@ -730,6 +730,7 @@ namespace AppClient
                 eqc.DevFc = CSysMess.Dm.EqList[_chn][i].Fc;
                 eqc.DevGain = CSysMess.Dm.EqList[_chn][i].Gain;
                 eqc.DevQ = CSysMess.Dm.EqList[_chn][i].Q;
+                eqc.Bypass = CSysMess.Dm.EqList[_chn][i].Bypass;
                 Eq.SetEq(i, CSysMess.Dm.EqList[_chn][i].Type, eqc.Fc, eqc.Gain, eqc.Q, CSysMess.Dm.EqList[_chn][i].Bypass);
                 if (channel != "")
                 {

@@ -91,8 +91,18 @@ namespace AppClient
             frm003.Chn = chn;
         }
 
+        /// <summary>
+        /// True while the EQ screen shows its "no permission" overlay (the condition of
+        /// Frm002.RefreshForm): the EQ commands of the command bar then change nothing.
+        /// </summary>
+        private static bool Locked
+        {
+            get { return !(CSysMess.Dm.PstInfo.Current > 4 || CSysMess.PresetAdmin || !CSysMess.Dm.Online); }
+        }
+
         private void btn_Reset_Click(object sender, EventArgs e)
         {
+            if (Locked) return;
             using (FrmMessBox box = new FrmMessBox("Reset the EQ of this channel?", "Tips", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
             {
                 if (box.ShowDialog(this) == DialogResult.Yes) frm002.ResetEq();
@@ -101,6 +111,7 @@ namespace AppClient
 
         private void btn_Bypass_Click(object sender, EventArgs e)
         {
+            if (Locked) return;
             // Bypasses every band, or frees them all when every band is bypassed already.
             bool all = CSysMess.Dm.EqList[frm002.Chn].Values.All(b => b.Bypass != 0);
             frm002.BypassEq(!all);
@@ -108,6 +119,7 @@ namespace AppClient
 
         private void btn_Mode_Click(object sender, EventArgs e)
         {
+            if (Locked) return;
             _geq = !_geq;
             frm002.SetEqMode(_geq);
             btn_Mode.Text = _geq ? "PEQ" : "GEQ";

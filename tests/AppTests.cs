@@ -76,7 +76,7 @@ namespace AppClient.Tests
         /// <summary>
         /// Answers the next FrmMessBox with its button, from inside its modal loop.
         /// </summary>
-        private static void Answer(string button)
+        private static Timer Answer(string button)
         {
             Timer t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>
@@ -87,6 +87,7 @@ namespace AppClient.Tests
                 ((Button)box.Controls.Find(button, true)[0]).PerformClick();
             };
             t.Start();
+            return t;
         }
 
         private EqControl Band(int i)
@@ -239,12 +240,15 @@ namespace AppClient.Tests
             Answer("btnNo");
             Click("btn_Reset");
             Assert.AreEqual(600, CSysMess.Dm.EqList["Out0"][2].Gain, "No keeps the bands");
+            DeviceTests.Raise(Band(2).Controls[4], "OnClick", EventArgs.Empty);
+            Assert.AreEqual(1, Band(2).Bypass);
 
             Answer("btnYes");
             Click("btn_Reset");
             Assert.AreEqual(31, CSysMess.Dm.EqList["Out0"][2].Fc);
             Assert.AreEqual(0, CSysMess.Dm.EqList["Out0"][2].Gain);
             Assert.AreEqual(31, CSysMess.Dm.EqList["Out1"][2].Fc);
+            Assert.AreEqual(0, Band(2).Bypass, "the bypassed band shows active");
             Assert.IsNotNull(_dev.WaitLine("EQMULTI Out0", 1000));
             Assert.IsNotNull(_dev.WaitLine("EQMULTI Out1", 1000));
         }
@@ -283,6 +287,19 @@ namespace AppClient.Tests
             Start(3);
             Assert.IsTrue(Find<Label>(F2, "lbl_Qx").Visible);
             Assert.IsTrue(Find<Label>(AppCommon.OpenForm["Frm005"], "lbl_Qx").Visible);
+            Assert.AreEqual("No permission", Find<Label>(AppCommon.OpenForm["Frm005"], "lbl_Qx").Text);
+            // The main window's EQ commands change nothing while the overlay is shown.
+            _dev.WaitLine("INFO", 2000);
+            CSysMess.Dm.EqList["Out0"][2].Gain = 600;
+            using (Answer("btnYes"))
+            {
+                foreach (string button in new[] { "btn_Reset", "btn_Bypass", "btn_Mode" })
+                    Click(button);
+                Assert.IsNull(_dev.WaitLine("EQ", 300));
+            }
+            Assert.AreEqual(600, CSysMess.Dm.EqList["Out0"][2].Gain);
+            Assert.AreEqual(0, CSysMess.Dm.EqList["Out0"][2].Bypass);
+            Assert.AreEqual(EqualizerList.OprateType.PEQ, Find<EqualizerList>(F2, "Eq").EqType);
             _main.Dispose();
             _dev.Stop();
             Start(5);
@@ -340,21 +357,35 @@ namespace AppClient.Tests
                 Find<Button>(frm, "btn_Add").PerformClick();
                 Assert.IsFalse(chl.Items.Contains("btn_Mode"));
                 Assert.Greater(Find<DataGridView>(frm, "datagrid").Rows.Count, 0);
-                // Save confirms with a plain message box; the file is written before it shows.
+                // Save and Delete answer with plain message boxes; the file is written before they show.
                 Timer t = new Timer { Interval = 100 };
                 t.Tick += (s, e) =>
                 {
                     Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Parent == null && f != frm && f != _main);
-                    if (box != null) { t.Stop(); box.Close(); }
+                    Button yes = box == null ? null : box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Contains("Yes"));
+                    if (yes != null) yes.PerformClick();
+                    else if (box != null) box.Close();
                 };
                 t.Start();
                 Find<Button>(frm, "btn_Save").PerformClick();
+
+                // One click on a row's check box ticks it; Delete (Yes) removes that row alone.
+                DataGridView grid = Find<DataGridView>(frm, "datagrid");
+                int row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["cname"].Value.ToString() == "btn_Reset").Index;
+                System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(0, row, false);
+                MouseEventArgs at = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                foreach (string handler in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                    DeviceTests.Raise(grid, handler, at);
+                Find<Button>(frm, "btn_Del").PerformClick();
+                t.Dispose();
             }
             Assert.IsTrue(File.Exists(Path.Combine(_dir, "lan.xml")));
             AppCommon.LoadData();
-            DataRow row = CSysMess.TextDt.Select().Single(r => r["cname"].ToString() == "btn_Mode");
-            Assert.AreEqual("FrmMain", row["frm"]);
-            Assert.AreEqual("GEQ", row["ctext"]);
+            DataRow mode = CSysMess.TextDt.Select().Single(r => r["cname"].ToString() == "btn_Mode");
+            Assert.AreEqual("FrmMain", mode["frm"]);
+            Assert.AreEqual("GEQ", mode["ctext"]);
+            Assert.IsFalse(CSysMess.TextDt.Select().Any(r => r["cname"].ToString() == "btn_Reset"), "the ticked row is deleted");
+            Assert.IsTrue(CSysMess.TextDt.Select().Any(r => r["cname"].ToString() == "btn_Bypass"));
             Assert.IsTrue(CSysMess.TextDt.Columns.Contains("SelectBox"));
         }
 
