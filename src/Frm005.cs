@@ -64,11 +64,17 @@ namespace AppClient
             int outNum = int.Parse(rows[0]["outnum"].ToString());
             int inNum = int.Parse(rows[0]["innum"].ToString());
 
-            // When the input count is unchanged, the existing bars stay and the channel buttons
-            // are not rebuilt either.
-            if (pnl.Controls.Count == inNum)
-                return;
-            pnl.Controls.Clear();
+            // When the input count is unchanged, the existing bars stay; the source map and the
+            // channel buttons are rebuilt below all the same, for this device and _chn.
+            bool keepBars = pnl.Controls.Count == inNum;
+            if (!keepBars)
+            {
+                Control[] bars = new Control[pnl.Controls.Count];
+                pnl.Controls.CopyTo(bars, 0);
+                pnl.Controls.Clear();
+                foreach (Control c in bars)
+                    c.Dispose();
+            }
 
             int top = 10;
             int sparn = 6;
@@ -96,7 +102,7 @@ namespace AppClient
                 strList.Add(strs[0], strs[1]);
 
             }
-            for (int i = 0; i < inNum; i++)
+            for (int i = 0; i < inNum && !keepBars; i++)
 			{
                 string name = "In" + i.ToString();
                 MixBar Mic = new MixBar();
@@ -121,7 +127,14 @@ namespace AppClient
             int left = (pnl_Ch.Width - btnL * (CSysMess.Dm.OutModeList.Keys.Count) - spann * (CSysMess.Dm.OutModeList.Keys.Count+1)) / 2;
             top = (pnl_Ch.Height - btnW)/2;
             int index = 0;
+            Control[] btns = new Control[pnl_Ch.Controls.Count];
+            pnl_Ch.Controls.CopyTo(btns, 0);
             pnl_Ch.Controls.Clear();
+            foreach (Control c in btns)
+            {
+                c.Dispose();
+                c.Font.Dispose();
+            }
             foreach (string item in CSysMess.Dm.OutModeList.Keys)
             {
                 MyBaseButton btn = new MyBaseButton();

@@ -118,9 +118,9 @@ namespace AppClient
             if (datagrid.Rows.Count == 0) return;
             if (MessageBox.Show("是否确认删除所选？", "提问", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
             // Selection lives in the SelectBox column as "T"/"F", matching the grid column's
-            // TrueValue and FalseValue. The query runs over the whole shared table, not just this
-            // window's rows.
-            DataRow[] rs = CSysMess.TextDt.Select("SelectBox='T'");
+            // TrueValue and FalseValue. The shared table keeps ticks made in other windows'
+            // dialogs, so only the rows this grid shows (this window's texttype 1 rows) are taken.
+            DataRow[] rs = Array.FindAll(CSysMess.TextDt.Select("SelectBox='T'"), r => r["frm"].ToString() == _frm.Name && r["texttype"].ToString() == "1");
             if (rs.Length == 0) return;
             int c = rs.Length;
             for (int i = 0; i < c; i++)
@@ -169,6 +169,9 @@ namespace AppClient
         {
             foreach (string s in this.chl.CheckedItems)
             {
+                // A control without a name can be neither searched for nor keyed by a row.
+                if (string.IsNullOrEmpty(s))
+                    continue;
                 // Controls.Find searches only the descendants of _frm, so the form's own name
                 // yields an empty array and is routed to AddControl(_frm) directly.
                 Control[] ctrS = _frm.Controls.Find(s, true);

@@ -547,7 +547,7 @@ namespace AppClient
         /// <summary>
         /// 设置或返回指定显示的小数位
         /// </summary>
-        [DefaultValue(0)]
+        [DefaultValue(1)]
         [Description("指定显示的小数位"), Category("附加属性")]
         public virtual int Places
         {
@@ -633,7 +633,7 @@ namespace AppClient
         /// <summary>
         /// 设置或返回刻度最大格步进值
         /// </summary>
-        [DefaultValue(100)]
+        [DefaultValue(1)]
         [Description("刻度最大格步进值"), Category("附加属性")]
         public int TickLargeStep
         {

@@ -359,7 +359,7 @@ namespace AppClient
         /// <summary>
         /// 指示显示的小数位。
         /// </summary>
-        [DefaultValue(0), Description("指定显示的小数位"), Category("附加属性")]
+        [DefaultValue(1), Description("指定显示的小数位"), Category("附加属性")]
         public virtual int Places
         {
             get { return _places; }
@@ -450,7 +450,7 @@ namespace AppClient
             set { upDowTxt.MinValueText = value; }
         }
 
-        [DefaultValue(100), Description("刻度最大格步进值"), Category("附加属性")]
+        [DefaultValue(1), Description("刻度最大格步进值"), Category("附加属性")]
         public int TickLargeStep
         {
             get { return _tickLargeStep; }
@@ -769,10 +769,15 @@ namespace AppClient
             base.OnPaint(e);
             Rectangle rect = this.ClientRectangle;
             Graphics g = e.Graphics;
-            e.Graphics.DrawLine(new Pen(_borderColor), 0, 0, 0, this.Height - 2);
-            e.Graphics.DrawLine(new Pen(_borderColor), 0, 0, this.Width - 2, 0);
-            e.Graphics.DrawLine(new Pen(_borderColor), this.Width - 2, this.Height - 2, 0, this.Height - 2);
-            e.Graphics.DrawLine(new Pen(_borderColor), this.Width - 2, this.Height - 2, this.Width - 2, 0);
+            if (_borderStyle == BorderStyle.None)
+                return;
+            using (Pen pen = new Pen(_borderColor))
+            {
+                e.Graphics.DrawLine(pen, 0, 0, 0, this.Height - 2);
+                e.Graphics.DrawLine(pen, 0, 0, this.Width - 2, 0);
+                e.Graphics.DrawLine(pen, this.Width - 2, this.Height - 2, 0, this.Height - 2);
+                e.Graphics.DrawLine(pen, this.Width - 2, this.Height - 2, this.Width - 2, 0);
+            }
         }
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
@@ -866,9 +871,9 @@ namespace AppClient
             {
                 if (c is NgTextBar)
                 {
-                    // The match is by Name, so a sibling that shares this Name is left active as
-                    // well.
-                    if (c.Name == this.Name)
+                    // The match is by reference, so siblings without a Name, or sharing this one,
+                    // are cleared as well.
+                    if (c == this)
                     {
                         continue;
                     }
@@ -978,6 +983,8 @@ namespace AppClient
                     drawRect.Left + drawRect.Width / 2,
                     drawRect.Top,
                       m_stringformat);
+                m_stringformat.Dispose();
+                brushtext.Dispose();
             }
             else
             {
@@ -1024,6 +1031,8 @@ namespace AppClient
                     drawRect.Left + 1,
                     drawRect.Top,
                       m_stringformat);
+                m_stringformat.Dispose();
+                brushtext.Dispose();
             }
         }
 
@@ -1070,6 +1079,7 @@ namespace AppClient
                 // This closing line marks the maximum, which the loop does not reach when the span
                 // divides exactly.
                 g.DrawLine(tickPen, drawRect.Left, drawRect.Top, drawRect.Right, drawRect.Top);
+                tickPen.Dispose();
             }
             else
             {
@@ -1104,6 +1114,7 @@ namespace AppClient
                 }
 
                 g.DrawLine(tickPen, drawRect.Left, drawRect.Top, drawRect.Right, drawRect.Top);
+                tickPen.Dispose();
             }
         }
 

@@ -211,6 +211,22 @@ namespace AppClient.Tests
             CSysMess.Dm.InSrc.InSrc2 = 2;
             ((Frm005)f5).RefreshForm();
             Assert.IsTrue(Find<MixBar>(f5, "In7").Enabled);
+
+            // Initialised again: back on Out0, and the Out3 button no longer shows as chosen.
+            ((Frm005)f5).InitilFrom();
+            Assert.AreEqual("Out0", ((Frm005)f5).Chn);
+            Assert.AreEqual(System.Drawing.Color.FromArgb(0, 16, 31), Find<MyBaseButton>(f5, "Out3").BaseColor);
+
+            // A device with as many inputs but ten outputs and another source map.
+            DataRow row = AppCommon.DeviceDt.Rows[0];
+            row["outnum"] = "10";
+            row["eqcount"] = string.Join(",", Enumerable.Repeat("31", 10));
+            row["inputs"] = "1:In0,In1|2:In2,In3,In4,In5,In6,In7";
+            CSysMess.Dm = new DevModel(row);
+            ((Frm005)f5).InitilFrom();
+            ((Frm005)f5).RefreshForm();
+            Assert.IsNotNull(Find<Button>(f5, "Out9"));
+            Assert.IsFalse(Find<MixBar>(f5, "In2").Enabled, "source 1 now enables In0-In1 only");
         }
 
         [Test]
@@ -361,7 +377,7 @@ namespace AppClient.Tests
                 Timer t = new Timer { Interval = 100 };
                 t.Tick += (s, e) =>
                 {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Parent == null && f != frm && f != _main);
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Parent == null && !(f is FrmLanguageSet) && f != _main);
                     Button yes = box == null ? null : box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Contains("Yes"));
                     if (yes != null) yes.PerformClick();
                     else if (box != null) box.Close();
@@ -377,6 +393,22 @@ namespace AppClient.Tests
                 foreach (string handler in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
                     DeviceTests.Raise(grid, handler, at);
                 Find<Button>(frm, "btn_Del").PerformClick();
+
+                // A nameless control (a slider's part) ticked with others is passed over on Add.
+                chl.SetItemChecked(chl.Items.IndexOf(""), true);
+                chl.SetItemChecked(chl.Items.IndexOf("myLable5"), true);
+                Find<Button>(frm, "btn_Add").PerformClick();
+                Assert.IsFalse(chl.Items.Contains("myLable5"));
+
+                // Rows ticked here stay out of the Delete of another window's editor.
+                Find<CheckBox>(frm, "Select_AllRow").Checked = true;
+                int rows = CSysMess.TextDt.Select().Count(r => r["frm"].ToString() == "FrmMain");
+                using (FrmLanguageSet other = new FrmLanguageSet(AppCommon.OpenForm["Frm003"]))
+                {
+                    other.Show();
+                    Find<Button>(other, "btn_Del").PerformClick();
+                }
+                Assert.AreEqual(rows, CSysMess.TextDt.Select().Count(r => r["frm"].ToString() == "FrmMain"));
                 t.Dispose();
             }
             Assert.IsTrue(File.Exists(Path.Combine(_dir, "lan.xml")));
