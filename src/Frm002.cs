@@ -26,15 +26,15 @@ namespace AppClient
             {
                 // A missing logo file only skips the background image, because the rest of the
                 // constructor has already run; any load error is swallowed for the same reason.
-                string img = (string)Application.StartupPath + @"\logo.png";
-                if (!File.Exists((string)img))
+                string img = Application.StartupPath + @"\logo.png";
+                if (!File.Exists(img))
                     return;
                 // The image is copied into a new Bitmap and the source disposed so logo.png is not
                 // kept locked while the form lives.
-                Image imgSource = Image.FromFile((string)img);
-                Bitmap bm = new Bitmap((Image)imgSource);
+                Image imgSource = Image.FromFile(img);
+                Bitmap bm = new Bitmap(imgSource);
                 imgSource.Dispose();
-                Eq.BackgroundImage = (Image)bm;
+                Eq.BackgroundImage = bm;
             }
             catch
             {
@@ -95,9 +95,9 @@ namespace AppClient
         private List<string> bsList = new List<string>();
 
         /// <summary>
-        /// The eqh ltp list.
+        /// The hex codes of the filters in hltpList, by the same index.
         /// </summary>
-        private List<string> EqhltpList = new List<string>();
+        private List<string> hltpCodeList = new List<string>();
 
         /// <summary>
         /// The _filter list.
@@ -130,14 +130,14 @@ namespace AppClient
 
             // typelist holds two '|'-separated parts: a comma list of filter names, then a comma
             // list of hex codes. Both are indexed by the same filter Type value.
-            var arry = rows[0]["typelist"].ToString().Replace("\n", "").Split('|');
+            var typelist = rows[0]["typelist"].ToString().Replace("\n", "").Split('|');
 
-            var arryhlp = arry[0].Split(',');
+            var filterNames = typelist[0].Split(',');
 
-            this.hltpList = arryhlp.ToList();
-            this.EqhltpList = arry[1].Split(',').ToList();
+            this.hltpList = filterNames.ToList();
+            this.hltpCodeList = typelist[1].Split(',').ToList();
 
-            foreach (var item in arryhlp)
+            foreach (var item in filterNames)
             {
                 // Only names shaped "Family_Slope" with one of the three families are sorted into
                 // a slope list; other entries stay in hltpList only.
@@ -184,11 +184,11 @@ namespace AppClient
             Eq.PeqCount = CSysMess.Dm.EqList[_chn].Keys.Count;
 
 
-            // intX is the free space per slider and wx is half the leftover pixels, which centres
-            // the row. For example, width 1028 with 8 bands gives 1028-256=772, so intX=96 and
-            // wx=2. Slider 0 sits at x=50 and slider 1 at x=178.
-            int intX = (pnl_Eqc.Width - Eq.PeqCount * 32) / Eq.PeqCount;
-            int wx = ((pnl_Eqc.Width - Eq.PeqCount * 32) % Eq.PeqCount) / 2;
+            // space is the free space per slider and margin is half the leftover pixels, which
+            // centres the row. For example, width 1028 with 8 bands gives 1028-256=772, so
+            // space=96 and margin=2. Slider 0 sits at x=50 and slider 1 at x=178.
+            int space = (pnl_Eqc.Width - Eq.PeqCount * 32) / Eq.PeqCount;
+            int margin = ((pnl_Eqc.Width - Eq.PeqCount * 32) % Eq.PeqCount) / 2;
 
             for (int i = 0; i < CSysMess.Dm.EqList[_chn].Keys.Count; i++)
             {
@@ -202,7 +202,7 @@ namespace AppClient
                 eqc.LeftRightKeyIncrement = 0.2f;
                 // Size must be set before Location, because the step uses eqc.Width.
                 eqc.Size = new System.Drawing.Size(32, 164);
-                eqc.Location = new Point(wx + intX / 2 + (intX + eqc.Width) * i, 5);
+                eqc.Location = new Point(margin + space / 2 + (space + eqc.Width) * i, 5);
                 eqc.MaxValue = 15;
                 eqc.MinValue = -15;
                 eqc.MouseWheelIncrement = 0.2f;
@@ -225,18 +225,18 @@ namespace AppClient
         /// </summary>
         private void InilitEqSelect()
         {
-            // Rows are 11 px high, or 13 px when there are fewer than 16 channels. dex is the gap
-            // that spreads all rows over 212 px.
+            // Rows are 11 px high, or 13 px when there are fewer than 16 channels. gap spreads all
+            // rows over 212 px.
             int h = 11;
             this.pnl_Btn.Controls.Clear();
             this.pnl_Lable.Controls.Clear();
 
             if (CSysMess.Dm.EqList.Keys.Count < 16) h = 13;
 
-            int MyY = 212;
+            int rowsHeight = 212;
             // With 8 channels this is (212-8*13)/7=15, so rows step 28 px apart. With 16 channels
             // it is (212-16*11)/15=2. At least two channels are assumed here.
-            int dex = Convert.ToInt32((MyY - CSysMess.Dm.EqList.Keys.Count * h) / (CSysMess.Dm.EqList.Keys.Count - 1));
+            int gap = (rowsHeight - CSysMess.Dm.EqList.Keys.Count * h) / (CSysMess.Dm.EqList.Keys.Count - 1);
             int top = (int)Eq.TableTop;
             for (int i = 0; i < CSysMess.Dm.EqList.Keys.Count; i++)
             {
@@ -244,7 +244,7 @@ namespace AppClient
                 rd.Size = new Size(13, h);
                 rd.BackColor = Color.Transparent;
                 rd.BaseColor = Color.FromArgb(0, 16, 31);
-                rd.Location = new Point(0, top + (dex + h) * i);
+                rd.Location = new Point(0, top + (gap + h) * i);
                 // The button name is the channel key ("Out0", "Out1", ...). out_Click and
                 // SetFilterList match it against EqList keys and _filterList.
                 rd.Name = "Out" + i.ToString();
@@ -266,10 +266,10 @@ namespace AppClient
                 lbl.AutoSize = true;
                 lbl.Font = new System.Drawing.Font("Arial", 8F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                 lbl.ForeColor = Color.DarkGray;
-                lbl.Location = new Point(0, top + (dex + h) * i - 1);
+                lbl.Location = new Point(0, top + (gap + h) * i - 1);
                 lbl.Name = "lbl_Out" + i.ToString();
                 lbl.Text = "CH" + (i + 1).ToString("00");
-                lbl.TextStyle = 0;
+                lbl.TextStyle = TextStyle.Normal;
                 lbl.ForeColor = colorlist[i];
                 // This replaces the font set above with one scaled by NewY.
                 lbl.Font = new Font("Arial", 8F * AppCommon.NewY, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -338,7 +338,7 @@ namespace AppClient
                 eqc.DevFc = CSysMess.Dm.EqList[_chn][i].Fc;
                 eqc.DevQ = CSysMess.Dm.EqList[_chn][i].Q;
                 eqc.Bypass = CSysMess.Dm.EqList[_chn][i].Bypass;
-                if (CSysMess.Dm.EqList[_chn][i].Bypass == (byte)0) _eqBypass = false;
+                if (CSysMess.Dm.EqList[_chn][i].Bypass == 0) _eqBypass = false;
                 Eq.SetEq(i, CSysMess.Dm.EqList[_chn][i].Type,eqc.Fc, eqc.Gain, eqc.Q, CSysMess.Dm.EqList[_chn][i].Bypass);
             }
             Eq.AllByPass = _eqBypass;
@@ -354,10 +354,10 @@ namespace AppClient
         /// </summary>
         public void RefreshHlp()
         {
-            // The stored filter Type indexes EqhltpList, and that entry is parsed as hex into the
+            // The stored filter Type indexes hltpCodeList, and that entry is parsed as hex into the
             // code the curve draws. For example, "1A" becomes 26. A Type beyond the list throws.
-            byte hHp = Convert.ToByte(EqhltpList[(int)CSysMess.Dm.HpList[_chn].Type], 16);
-            byte hLp = Convert.ToByte(EqhltpList[(int)CSysMess.Dm.LpList[_chn].Type], 16);
+            byte hHp = Convert.ToByte(hltpCodeList[CSysMess.Dm.HpList[_chn].Type], 16);
+            byte hLp = Convert.ToByte(hltpCodeList[CSysMess.Dm.LpList[_chn].Type], 16);
             Eq.SetHlp("H", CSysMess.Dm.HpList[_chn].Fc, hHp, CSysMess.Dm.HpList[_chn].Bypass);
             Eq.SetHlp("L", CSysMess.Dm.LpList[_chn].Fc, hLp, CSysMess.Dm.LpList[_chn].Bypass);
             // Overlay curves are rebuilt too, so they match the current device data.
@@ -399,16 +399,15 @@ namespace AppClient
         /// <param name="e">The System.EventArgs e.</param>
         private void eqc_ValueChanged(object sender, EventArgs e)
         {
-            EqControl Eqc = sender as EqControl;
+            EqControl source = sender as EqControl;
             // The band index comes from the "eqc_N" name given in InilitEqControl. Renaming the
             // sliders breaks every handler that parses it.
-            int edex = int.Parse(Eqc.Name.Replace("eqc_", ""));
-            _eqIndex = edex;
-            CSysMess.Dm.EqList[_chn][_eqIndex].Gain = Eqc.DevGain;
-            CSysMess.Dm.EqList[_chn][_eqIndex].Bypass = Eqc.Bypass;
-            CSysMess.Dm.EqList[_chn][_eqIndex].Fc = Eqc.DevFc;
-            CSysMess.Dm.EqList[_chn][_eqIndex].Q = Eqc.DevQ;
-            Eq.SetEq(_eqIndex, CSysMess.Dm.EqList[_chn][_eqIndex].Type,Eqc.Fc,Eqc.Gain,Eqc.Q,CSysMess.Dm.EqList[_chn][_eqIndex].Bypass);
+            _eqIndex = int.Parse(source.Name.Replace("eqc_", ""));
+            CSysMess.Dm.EqList[_chn][_eqIndex].Gain = source.DevGain;
+            CSysMess.Dm.EqList[_chn][_eqIndex].Bypass = source.Bypass;
+            CSysMess.Dm.EqList[_chn][_eqIndex].Fc = source.DevFc;
+            CSysMess.Dm.EqList[_chn][_eqIndex].Q = source.DevQ;
+            Eq.SetEq(_eqIndex, CSysMess.Dm.EqList[_chn][_eqIndex].Type,source.Fc,source.Gain,source.Q,CSysMess.Dm.EqList[_chn][_eqIndex].Bypass);
           
             // An empty string means the channel has no linked partner. Otherwise the partner
             // receives the same band settings.
@@ -421,10 +420,10 @@ namespace AppClient
                     CSysMess.Dm.EqList[channel][_eqIndex] = CSysMess.Dm.EqList[_chn][_eqIndex].Copy();
                     if (this._filterList.Contains(channel))
                     {
-                        int ch = int.Parse(channel.Replace("Out", "").ToString());
+                        int ch = int.Parse(channel.Replace("Out", ""));
                         // Overlay curves take Gain and Q divided by 100. For example, a stored
                         // Gain of 350 is drawn as 3.5.
-                        Eq.SetOtherEq(ch, _eqIndex, CSysMess.Dm.EqList[channel][_eqIndex].Type, CSysMess.Dm.EqList[channel][_eqIndex].Fc, (float)CSysMess.Dm.EqList[channel][_eqIndex].Gain / 100f, (float)CSysMess.Dm.EqList[channel][_eqIndex].Q / 100f, CSysMess.Dm.EqList[channel][_eqIndex].Bypass);
+                        Eq.SetOtherEq(ch, _eqIndex, CSysMess.Dm.EqList[channel][_eqIndex].Type, CSysMess.Dm.EqList[channel][_eqIndex].Fc, CSysMess.Dm.EqList[channel][_eqIndex].Gain / 100f, CSysMess.Dm.EqList[channel][_eqIndex].Q / 100f, CSysMess.Dm.EqList[channel][_eqIndex].Bypass);
                     }
                 }
             }
@@ -474,22 +473,21 @@ namespace AppClient
             // once.
             tm_Send.Enabled = false;
             if (CSysMess.Dm == null) return;
-            EqControl Eqc = sender as EqControl;
-            int edex = int.Parse(Eqc.Name.Replace("eqc_", ""));
-            _eqIndex = edex;
+            EqControl source = sender as EqControl;
+            _eqIndex = int.Parse(source.Name.Replace("eqc_", ""));
 
 
 
 
-            CSysMess.Dm.EqList[_chn][_eqIndex].Gain = Eqc.DevGain;
-            CSysMess.Dm.EqList[_chn][_eqIndex].Bypass = Eqc.Bypass;
-            CSysMess.Dm.EqList[_chn][_eqIndex].Fc = Eqc.DevFc;
-            CSysMess.Dm.EqList[_chn][_eqIndex].Q = Eqc.DevQ;
+            CSysMess.Dm.EqList[_chn][_eqIndex].Gain = source.DevGain;
+            CSysMess.Dm.EqList[_chn][_eqIndex].Bypass = source.Bypass;
+            CSysMess.Dm.EqList[_chn][_eqIndex].Fc = source.DevFc;
+            CSysMess.Dm.EqList[_chn][_eqIndex].Q = source.DevQ;
 
 
 
 
-            Eq.SetEq(_eqIndex, CSysMess.Dm.EqList[_chn][_eqIndex].Type, Eqc.Fc, Eqc.Gain, Eqc.Q, CSysMess.Dm.EqList[_chn][_eqIndex].Bypass);
+            Eq.SetEq(_eqIndex, CSysMess.Dm.EqList[_chn][_eqIndex].Type, source.Fc, source.Gain, source.Q, CSysMess.Dm.EqList[_chn][_eqIndex].Bypass);
 
             byte ch = byte.Parse(_chn.Replace("Out", ""));
             byte[] updataBytes = null;
@@ -508,8 +506,8 @@ namespace AppClient
                     AmFunBuild.ChEqSet(CSysMess.Dm.DevInfo.ProId, 0, ch, (byte)_eqIndex, CSysMess.Dm.EqList[channel][_eqIndex], true, ref updataBytes);
                     if (this._filterList.Contains(channel))
                     {
-                        int chn = int.Parse(channel.Replace("Out", "").ToString());
-                        Eq.SetOtherEq(chn, _eqIndex, CSysMess.Dm.EqList[channel][_eqIndex].Type, CSysMess.Dm.EqList[channel][_eqIndex].Fc, (float)CSysMess.Dm.EqList[channel][_eqIndex].Gain / 100f, (float)CSysMess.Dm.EqList[channel][_eqIndex].Q / 100f, CSysMess.Dm.EqList[channel][_eqIndex].Bypass);
+                        int chn = int.Parse(channel.Replace("Out", ""));
+                        Eq.SetOtherEq(chn, _eqIndex, CSysMess.Dm.EqList[channel][_eqIndex].Type, CSysMess.Dm.EqList[channel][_eqIndex].Fc, CSysMess.Dm.EqList[channel][_eqIndex].Gain / 100f, CSysMess.Dm.EqList[channel][_eqIndex].Q / 100f, CSysMess.Dm.EqList[channel][_eqIndex].Bypass);
                     }
                 }
             }
@@ -524,9 +522,8 @@ namespace AppClient
         private void eqc_MouseDown(object sender, MouseEventArgs e)
         {
 
-            EqControl Eqc = sender as EqControl;
-            int edex = int.Parse(Eqc.Name.Replace("eqc_", ""));
-            _eqIndex = edex;
+            EqControl source = sender as EqControl;
+            _eqIndex = int.Parse(source.Name.Replace("eqc_", ""));
             // The curve is told which band is selected, so the slider and its curve point
             // highlight together.
             Eq.CurrEqIndex = _eqIndex;
@@ -536,7 +533,7 @@ namespace AppClient
                 if (!(ctr is EqControl)) continue;
                 EqControl eqc = ctr as EqControl;
                 // Exactly one slider is active: the one pressed.
-                eqc.Activity = eqc.Name == Eqc.Name;
+                eqc.Activity = eqc.Name == source.Name;
             }
 
         }
@@ -548,15 +545,14 @@ namespace AppClient
         /// <param name="e">The System.EventArgs e.</param>
         private void eqc_BypassButtonClick(object sender, EventArgs e)
         {
-            EqControl Eqc = sender as EqControl;
-            int edex = int.Parse(Eqc.Name.Replace("eqc_", ""));
-            _eqIndex = edex;
-            CSysMess.Dm.EqList[_chn][_eqIndex].Gain = Eqc.DevGain;
-            CSysMess.Dm.EqList[_chn][_eqIndex].Bypass = Eqc.Bypass;
-            CSysMess.Dm.EqList[_chn][_eqIndex].Fc = Eqc.DevFc;
-            CSysMess.Dm.EqList[_chn][_eqIndex].Q = Eqc.DevQ;
+            EqControl source = sender as EqControl;
+            _eqIndex = int.Parse(source.Name.Replace("eqc_", ""));
+            CSysMess.Dm.EqList[_chn][_eqIndex].Gain = source.DevGain;
+            CSysMess.Dm.EqList[_chn][_eqIndex].Bypass = source.Bypass;
+            CSysMess.Dm.EqList[_chn][_eqIndex].Fc = source.DevFc;
+            CSysMess.Dm.EqList[_chn][_eqIndex].Q = source.DevQ;
 
-            Eq.SetEq(_eqIndex, CSysMess.Dm.EqList[_chn][_eqIndex].Type, Eqc.Fc, Eqc.Gain, Eqc.Q, CSysMess.Dm.EqList[_chn][_eqIndex].Bypass);
+            Eq.SetEq(_eqIndex, CSysMess.Dm.EqList[_chn][_eqIndex].Type, source.Fc, source.Gain, source.Q, CSysMess.Dm.EqList[_chn][_eqIndex].Bypass);
             byte ch = byte.Parse(_chn.Replace("Out", ""));
             byte[] updataBytes = null;
             // Bypass toggles are sent immediately rather than through tm_Send.
@@ -571,8 +567,8 @@ namespace AppClient
                     AmFunBuild.ChEqSet(CSysMess.Dm.DevInfo.ProId, 0, ch, (byte)_eqIndex, CSysMess.Dm.EqList[channel][_eqIndex], true, ref updataBytes);
                     if (this._filterList.Contains(channel))
                     {
-                        int chn = int.Parse(channel.Replace("Out", "").ToString());
-                        Eq.SetOtherEq(chn, _eqIndex, CSysMess.Dm.EqList[channel][_eqIndex].Type, CSysMess.Dm.EqList[channel][_eqIndex].Fc, (float)CSysMess.Dm.EqList[channel][_eqIndex].Gain / 100f, (float)CSysMess.Dm.EqList[channel][_eqIndex].Q / 100f, CSysMess.Dm.EqList[channel][_eqIndex].Bypass);
+                        int chn = int.Parse(channel.Replace("Out", ""));
+                        Eq.SetOtherEq(chn, _eqIndex, CSysMess.Dm.EqList[channel][_eqIndex].Type, CSysMess.Dm.EqList[channel][_eqIndex].Fc, CSysMess.Dm.EqList[channel][_eqIndex].Gain / 100f, CSysMess.Dm.EqList[channel][_eqIndex].Q / 100f, CSysMess.Dm.EqList[channel][_eqIndex].Bypass);
                     }
                 }
             }
@@ -582,7 +578,7 @@ namespace AppClient
 
             for (int i = 0; i < CSysMess.Dm.EqList[_chn].Keys.Count; i++)
             {
-                if (CSysMess.Dm.EqList[_chn][i].Bypass == (byte)0) { byPass = false; break; }
+                if (CSysMess.Dm.EqList[_chn][i].Bypass == 0) { byPass = false; break; }
             }
             _eqBypass = byPass;
             Eq.AllByPass = byPass;
@@ -595,17 +591,16 @@ namespace AppClient
         /// <param name="e">The System.EventArgs e.</param>
         private void eqc_GotFocus(object sender, EventArgs e)
         {
-            EqControl Eqc = sender as EqControl;
+            EqControl source = sender as EqControl;
             // This is the same single-slider highlight as a mouse press, but the curve selection
             // type is left unchanged.
             foreach (Control ctr in pnl_Eqc.Controls)
             {
                 if (!(ctr is EqControl)) continue;
                 EqControl eqc = ctr as EqControl;
-                eqc.Activity = eqc.Name == Eqc.Name;
+                eqc.Activity = eqc.Name == source.Name;
             }
-            int edex = int.Parse(Eqc.Name.Replace("eqc_", ""));
-            _eqIndex = edex;
+            _eqIndex = int.Parse(source.Name.Replace("eqc_", ""));
             Eq.CurrEqIndex = _eqIndex;
         }
 
@@ -632,10 +627,10 @@ namespace AppClient
                 if (CSysMess.Dm.EqList[channel].Keys.Count > _eqIndex)
                 {
                     CSysMess.Dm.EqList[channel][_eqIndex] = CSysMess.Dm.EqList[_chn][_eqIndex].Copy();
-                    int ch = int.Parse(channel.Replace("Out", "").ToString());
+                    int ch = int.Parse(channel.Replace("Out", ""));
                     if (this._filterList.Contains(channel))
                     {
-                        Eq.SetOtherEq(ch, _eqIndex, CSysMess.Dm.EqList[channel][_eqIndex].Type, CSysMess.Dm.EqList[channel][_eqIndex].Fc, (float)CSysMess.Dm.EqList[channel][_eqIndex].Gain / 100f, (float)CSysMess.Dm.EqList[channel][_eqIndex].Q / 100f, CSysMess.Dm.EqList[channel][_eqIndex].Bypass);
+                        Eq.SetOtherEq(ch, _eqIndex, CSysMess.Dm.EqList[channel][_eqIndex].Type, CSysMess.Dm.EqList[channel][_eqIndex].Fc, CSysMess.Dm.EqList[channel][_eqIndex].Gain / 100f, CSysMess.Dm.EqList[channel][_eqIndex].Q / 100f, CSysMess.Dm.EqList[channel][_eqIndex].Bypass);
                     }
                 }
             }
@@ -650,8 +645,7 @@ namespace AppClient
         /// <param name="e">The System.EventArgs e.</param>
         private void Eq_EqPressed(object sender, EventArgs e)
         {
-            int Out = Eq.CurrEqIndex;
-            _eqIndex = Out;
+            _eqIndex = Eq.CurrEqIndex;
             EqControl eqc = pnl_Eqc.Controls["eqc_" + Eq.CurrEqIndex.ToString()] as EqControl;
             // Every child of pnl_Eqc is cast without a type check, so the panel is assumed to hold
             // only EqControls.
@@ -673,8 +667,7 @@ namespace AppClient
         {
             if (CSysMess.Dm == null) return;
             // The end of a curve drag sends immediately for the channel and its partner.
-            int Out = Eq.CurrEqIndex;
-            _eqIndex = Out;
+            _eqIndex = Eq.CurrEqIndex;
             EqControl eqc = pnl_Eqc.Controls["eqc_" + Eq.CurrEqIndex.ToString()] as EqControl;
             eqc.Fc = Eq.MainPeqList[_eqIndex].Fc;
             eqc.Gain = Eq.MainPeqList[_eqIndex].Gain;
@@ -697,8 +690,8 @@ namespace AppClient
                     AmFunBuild.ChEqSet(CSysMess.Dm.DevInfo.ProId, 0, ch, (byte)_eqIndex, CSysMess.Dm.EqList[channel][_eqIndex], true, ref updataBytes);
                     if (this._filterList.Contains(channel))
                     {
-                        int chn = int.Parse(channel.Replace("Out", "").ToString());
-                        Eq.SetOtherEq(chn, _eqIndex, CSysMess.Dm.EqList[channel][_eqIndex].Type, CSysMess.Dm.EqList[channel][_eqIndex].Fc, (float)CSysMess.Dm.EqList[channel][_eqIndex].Gain / 100f, (float)CSysMess.Dm.EqList[channel][_eqIndex].Q / 100f, CSysMess.Dm.EqList[channel][_eqIndex].Bypass);
+                        int chn = int.Parse(channel.Replace("Out", ""));
+                        Eq.SetOtherEq(chn, _eqIndex, CSysMess.Dm.EqList[channel][_eqIndex].Type, CSysMess.Dm.EqList[channel][_eqIndex].Fc, CSysMess.Dm.EqList[channel][_eqIndex].Gain / 100f, CSysMess.Dm.EqList[channel][_eqIndex].Q / 100f, CSysMess.Dm.EqList[channel][_eqIndex].Bypass);
                     }
                 }
             }
@@ -711,9 +704,8 @@ namespace AppClient
             if (rows.Length == 0) return;
             // eqfc lists one default centre frequency per band by index, and it needs at least as
             // many entries as there are bands. eqq is one Q used for every band.
-            string[] arry = rows[0]["eqfc"].ToString().Split(',');
+            string[] fcs = rows[0]["eqfc"].ToString().Split(',');
             string q = rows[0]["eqq"].ToString();
-            string[] count = rows[0]["eqcount"].ToString().Split(',');
             byte[] updataBytes = null;
             byte ichn = byte.Parse(_chn.Replace("Out", ""));
 
@@ -722,7 +714,7 @@ namespace AppClient
             {
                 // A reset leaves every band active, Type 0 and at 0 gain.
                 CSysMess.Dm.EqList[_chn][i].Bypass = 0;
-                CSysMess.Dm.EqList[_chn][i].Fc = Convert.ToUInt16(arry[i]);
+                CSysMess.Dm.EqList[_chn][i].Fc = Convert.ToUInt16(fcs[i]);
                 CSysMess.Dm.EqList[_chn][i].Gain = 0;
                 CSysMess.Dm.EqList[_chn][i].Q = Convert.ToInt16(q);
                 CSysMess.Dm.EqList[_chn][i].Type = 0;
@@ -739,8 +731,8 @@ namespace AppClient
                         CSysMess.Dm.EqList[channel][i] = CSysMess.Dm.EqList[_chn][i].Copy();
                         if (this._filterList.Contains(channel))
                         {
-                            int ch = int.Parse(channel.Replace("Out", "").ToString());
-                            Eq.SetOtherEq(ch, i, CSysMess.Dm.EqList[channel][i].Type, CSysMess.Dm.EqList[channel][i].Fc, (float)CSysMess.Dm.EqList[channel][i].Gain / 100f, (float)CSysMess.Dm.EqList[channel][i].Q / 100f, CSysMess.Dm.EqList[channel][i].Bypass);
+                            int ch = int.Parse(channel.Replace("Out", ""));
+                            Eq.SetOtherEq(ch, i, CSysMess.Dm.EqList[channel][i].Type, CSysMess.Dm.EqList[channel][i].Fc, CSysMess.Dm.EqList[channel][i].Gain / 100f, CSysMess.Dm.EqList[channel][i].Q / 100f, CSysMess.Dm.EqList[channel][i].Bypass);
                         }
                     }
                 }
@@ -769,7 +761,7 @@ namespace AppClient
             for (int i = 0; i < CSysMess.Dm.EqList[_chn].Keys.Count; i++)
             {
                 // True maps to Bypass 1 and false to 0, applied to every band of the channel.
-                CSysMess.Dm.EqList[_chn][i].Bypass = (_eqBypass == true ? (byte)1 : (byte)0);
+                CSysMess.Dm.EqList[_chn][i].Bypass = (byte)(_eqBypass ? 1 : 0);
                 EqControl eqc = pnl_Eqc.Controls["eqc_" + i.ToString()] as EqControl;
                 eqc.Bypass = CSysMess.Dm.EqList[_chn][i].Bypass;
                 Eq.SetEq(i, CSysMess.Dm.EqList[_chn][i].Type, eqc.Fc, eqc.Gain, eqc.Q,CSysMess.Dm.EqList[_chn][i].Bypass);
@@ -780,8 +772,8 @@ namespace AppClient
                         CSysMess.Dm.EqList[channel][i] = CSysMess.Dm.EqList[_chn][i].Copy();
                         if (this._filterList.Contains(channel))
                         {
-                            int chn = int.Parse(channel.Replace("Out", "").ToString());
-                            Eq.SetOtherEq(chn, i, CSysMess.Dm.EqList[channel][i].Type, CSysMess.Dm.EqList[channel][i].Fc, (float)CSysMess.Dm.EqList[channel][i].Gain / 100f, (float)CSysMess.Dm.EqList[channel][i].Q / 100f, CSysMess.Dm.EqList[channel][i].Bypass);
+                            int chn = int.Parse(channel.Replace("Out", ""));
+                            Eq.SetOtherEq(chn, i, CSysMess.Dm.EqList[channel][i].Type, CSysMess.Dm.EqList[channel][i].Fc, CSysMess.Dm.EqList[channel][i].Gain / 100f, CSysMess.Dm.EqList[channel][i].Q / 100f, CSysMess.Dm.EqList[channel][i].Bypass);
                         }
                     }
                 }
@@ -836,9 +828,9 @@ namespace AppClient
                     CSysMess.Dm.HpList[channel] = CSysMess.Dm.HpList[_chn].Copy();
                     if (this._filterList.Contains(channel))
                     {
-                        int Out = int.Parse(channel.Replace("Out", "").ToString());
-                        byte h = Convert.ToByte(EqhltpList[(int)CSysMess.Dm.HpList[channel].Type], 16);
-                        Eq.SetOtherHlp(Out, "H", CSysMess.Dm.HpList[channel].Fc, h, CSysMess.Dm.HpList[channel].Bypass);
+                        int ch = int.Parse(channel.Replace("Out", ""));
+                        byte h = Convert.ToByte(hltpCodeList[CSysMess.Dm.HpList[channel].Type], 16);
+                        Eq.SetOtherHlp(ch, "H", CSysMess.Dm.HpList[channel].Fc, h, CSysMess.Dm.HpList[channel].Bypass);
                     }
                 }
             }
@@ -853,18 +845,18 @@ namespace AppClient
                     CSysMess.Dm.LpList[channel] = CSysMess.Dm.LpList[_chn].Copy();
                     if (this._filterList.Contains(channel))
                     {
-                        int Out = int.Parse(channel.Replace("Out", "").ToString());
-                        byte l = Convert.ToByte(EqhltpList[(int)CSysMess.Dm.LpList[channel].Type], 16);
+                        int ch = int.Parse(channel.Replace("Out", ""));
+                        byte l = Convert.ToByte(hltpCodeList[CSysMess.Dm.LpList[channel].Type], 16);
 
-                        Eq.SetOtherHlp(Out, "L", CSysMess.Dm.LpList[channel].Fc, l, CSysMess.Dm.LpList[channel].Bypass);
+                        Eq.SetOtherHlp(ch, "L", CSysMess.Dm.LpList[channel].Fc, l, CSysMess.Dm.LpList[channel].Bypass);
                     }
                 }
             }
             this.RefreshHlp();
             // Frm003 must already be in AppCommon.OpenForm, because its centre frequency display
             // is refreshed here.
-            Frm003 ff = AppCommon.OpenForm["Frm003"] as Frm003;
-            ff.RefreshFc();
+            Frm003 frm003 = AppCommon.OpenForm["Frm003"] as Frm003;
+            frm003.RefreshFc();
             // The send is deferred to tmHlp (150 ms), and only the filter kind last moved is sent.
             tmHlp.HlpfType = Eq.SelectedHlpItem.HorL;
             tmHlp.Enabled = true;
@@ -877,29 +869,29 @@ namespace AppClient
         {
             tmHlp.Enabled = false;
             byte[] updataBytes = null;
-            byte Out = byte.Parse(_chn.Replace("Out", ""));
+            byte ch = byte.Parse(_chn.Replace("Out", ""));
             string channel = AppCommon.FindOtherChannel(_chn);
             if (tmHlp.HlpfType == "H")
             {
-                AmFunBuild.ChHpSet(CSysMess.Dm.DevInfo.ProId, 0, Out, CSysMess.Dm.HpList[_chn], true, ref updataBytes);
+                AmFunBuild.ChHpSet(CSysMess.Dm.DevInfo.ProId, 0, ch, CSysMess.Dm.HpList[_chn], true, ref updataBytes);
                 if (channel != "")
                 {
                     // The partner is synced again at send time, matching the deferred EQ send.
                     CSysMess.Dm.HpList[channel] = CSysMess.Dm.HpList[_chn].Copy();
-                    Out = byte.Parse(channel.Replace("Out", ""));
+                    ch = byte.Parse(channel.Replace("Out", ""));
 
-                    AmFunBuild.ChHpSet(CSysMess.Dm.DevInfo.ProId, 0, Out, CSysMess.Dm.HpList[channel], true, ref updataBytes);
+                    AmFunBuild.ChHpSet(CSysMess.Dm.DevInfo.ProId, 0, ch, CSysMess.Dm.HpList[channel], true, ref updataBytes);
                 }
             }
             else
             {
-                AmFunBuild.ChLpSet(CSysMess.Dm.DevInfo.ProId, 0, Out, CSysMess.Dm.LpList[_chn], true, ref updataBytes);
+                AmFunBuild.ChLpSet(CSysMess.Dm.DevInfo.ProId, 0, ch, CSysMess.Dm.LpList[_chn], true, ref updataBytes);
 
                 if (channel != "")
                 {
                     CSysMess.Dm.LpList[channel] = CSysMess.Dm.LpList[_chn].Copy();
-                    Out = byte.Parse(channel.Replace("Out", ""));
-                    AmFunBuild.ChLpSet(CSysMess.Dm.DevInfo.ProId, 0, Out, CSysMess.Dm.LpList[channel], true, ref updataBytes);
+                    ch = byte.Parse(channel.Replace("Out", ""));
+                    AmFunBuild.ChLpSet(CSysMess.Dm.DevInfo.ProId, 0, ch, CSysMess.Dm.LpList[channel], true, ref updataBytes);
                 }
             }
         }
@@ -941,11 +933,11 @@ namespace AppClient
         public void SetFilterList(List<string> outlist)
         {
             //清空一切的滤波
-            int[] arry = Eq.PeqList.Keys.ToArray();
+            int[] overlays = Eq.PeqList.Keys.ToArray();
 
             // Every overlay curve is cleared before the selected ones are rebuilt from device
             // data.
-            foreach (int i in arry)
+            foreach (int i in overlays)
             {
                 if (Eq.PeqList.ContainsKey(i)) Eq.PeqList.Remove(i);
                 if (Eq.HLpList.ContainsKey(i)) Eq.HLpList.Remove(i);
@@ -953,7 +945,7 @@ namespace AppClient
 
             foreach (string item in outlist)
             {
-                int i = int.Parse(item.Replace("Out", "").ToString());
+                int i = int.Parse(item.Replace("Out", ""));
 
                 // The shown channel is never drawn as an overlay, even if it is in the list.
                 if (item == this._chn) continue;
@@ -961,15 +953,15 @@ namespace AppClient
                 EqualizerList.Hlp[] hlp = new EqualizerList.Hlp[2];
                 hlp[1].Type = 1;
                 if (!Eq.HLpList.ContainsKey(i)) Eq.HLpList.Add(i, hlp);
-                byte h = Convert.ToByte(EqhltpList[(int)CSysMess.Dm.HpList[item].Type], 16);
-                byte l = Convert.ToByte(EqhltpList[(int)CSysMess.Dm.LpList[item].Type], 16);
+                byte h = Convert.ToByte(hltpCodeList[CSysMess.Dm.HpList[item].Type], 16);
+                byte l = Convert.ToByte(hltpCodeList[CSysMess.Dm.LpList[item].Type], 16);
                 Eq.SetOtherHlp(i, "H", CSysMess.Dm.HpList[item].Fc, h, CSysMess.Dm.HpList[item].Bypass);
                 Eq.SetOtherHlp(i, "L", CSysMess.Dm.LpList[item].Fc, l, CSysMess.Dm.LpList[item].Bypass);
 
                 EqualizerList.Peq[] peq = new EqualizerList.Peq[CSysMess.Dm.EqList[item].Keys.Count];
                 if (!Eq.PeqList.ContainsKey(i)) Eq.PeqList.Add(i, peq);
                 for (int m = 0; m < CSysMess.Dm.EqList[item].Keys.Count; m++)
-                    Eq.SetOtherEq(i, m, CSysMess.Dm.EqList[item][m].Type, CSysMess.Dm.EqList[item][m].Fc, (float)CSysMess.Dm.EqList[item][m].Gain / 100f, (float)CSysMess.Dm.EqList[item][m].Q / 100f, CSysMess.Dm.EqList[item][m].Bypass);
+                    Eq.SetOtherEq(i, m, CSysMess.Dm.EqList[item][m].Type, CSysMess.Dm.EqList[item][m].Fc, CSysMess.Dm.EqList[item][m].Gain / 100f, CSysMess.Dm.EqList[item][m].Q / 100f, CSysMess.Dm.EqList[item][m].Bypass);
 
             }
             // The form keeps the caller's list object, so later toggles in out_Click modify that
@@ -984,8 +976,8 @@ namespace AppClient
             }
             // The shown channel's button is always highlighted, which requires a button named
             // after _chn in pnl_Btn.
-            MyBaseButton btns = pnl_Btn.Controls[this._chn] as MyBaseButton;
-            btns.BaseColor = Color.FromArgb(200, 15, 118, 211);
+            MyBaseButton shown = pnl_Btn.Controls[this._chn] as MyBaseButton;
+            shown.BaseColor = Color.FromArgb(200, 15, 118, 211);
             Eq.Invalidate(false);
         }
 

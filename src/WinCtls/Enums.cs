@@ -3,7 +3,7 @@ using System;
 namespace WinCtls
 {
     /// <summary>
-    /// How a MyLable draws its text. Normal must stay 0, because Frm002 assigns the literal 0.
+    /// How a MyLable draws its text.
     /// </summary>
     public enum TextStyle
     {
