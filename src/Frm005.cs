@@ -27,7 +27,7 @@ namespace AppClient
             set { _chn = value; RefreshForm(); }
         }
         private string _chn = "Out0";
-        private Dictionary<ushort, string> _tList = new Dictionary<ushort, string>();
+        private Dictionary<ushort, string> _inputTextList = new Dictionary<ushort, string>();
         private Dictionary<byte, string> _srcToInList = new Dictionary<byte, string>();
         private System.ComponentModel.IContainer components = null;
 
@@ -45,7 +45,7 @@ namespace AppClient
             {
                 string[] strs = text.Split(':');
                 ushort key = UInt16.Parse(strs[0]);
-                _tList.Add(key, strs[1]);
+                _inputTextList.Add(key, strs[1]);
             }
 
             // Moved from pnl to the form so the overlay can also cover the channel buttons, and so
@@ -61,7 +61,6 @@ namespace AppClient
             var rows = AppCommon.DeviceDt.Select("proid='" + CSysMess.Dm.DevInfo.ProId + "'");
             if (rows.Length == 0)
                 return;
-            int outNum = int.Parse(rows[0]["outnum"].ToString());
             int inNum = int.Parse(rows[0]["innum"].ToString());
 
             // When the input count is unchanged, the existing bars stay; the source map and the
@@ -77,10 +76,10 @@ namespace AppClient
             }
 
             int top = 10;
-            int sparn = 6;
+            int rowGap = 6;
             // Bars sit in two columns of inNum / 2 rows, so inNum must be even and at least 2.
             // With a 578 px panel and 8 inputs: (578 - 20 - 6*3) / 4 = 135.
-            int barH = (pnl.Height - top * 2 - sparn * (inNum / 2 -1)) / (inNum / 2);
+            int barH = (pnl.Height - top * 2 - rowGap * (inNum / 2 -1)) / (inNum / 2);
             int leftL = 17;
             int leftR = 651;
 
@@ -94,38 +93,38 @@ namespace AppClient
                 _srcToInList.Add(byte.Parse(strs[0]), strs[1]);
             }
 
-            string[] textlist = _tList[CSysMess.Dm.DevInfo.ProId].Split('|');
-            Dictionary<string, string> strList = new Dictionary<string, string>();
+            string[] textlist = _inputTextList[CSysMess.Dm.DevInfo.ProId].Split('|');
+            Dictionary<string, string> inputTexts = new Dictionary<string, string>();
             foreach (string e in textlist)
             {
                 string[] strs = e.Split('-');
-                strList.Add(strs[0], strs[1]);
+                inputTexts.Add(strs[0], strs[1]);
 
             }
             for (int i = 0; i < inNum && !keepBars; i++)
 			{
                 string name = "In" + i.ToString();
-                MixBar Mic = new MixBar();
-                Mic.Name = name;
-                Mic.MinValue = 0;
-                Mic.MaxValue = 100;
-                Mic.IText = strList[name];
-                Mic.Height = barH;
-                Mic.Left = (i % 2 == 0) ? leftL : leftR;
-                Mic.Top = top + i / 2 * (barH + sparn);
-                pnl.Controls.Add(Mic);
-                Mic.ValueChanged += mbar_ValueChanged;
+                MixBar mbar = new MixBar();
+                mbar.Name = name;
+                mbar.MinValue = 0;
+                mbar.MaxValue = 100;
+                mbar.IText = inputTexts[name];
+                mbar.Height = barH;
+                mbar.Left = (i % 2 == 0) ? leftL : leftR;
+                mbar.Top = top + i / 2 * (barH + rowGap);
+                pnl.Controls.Add(mbar);
+                mbar.ValueChanged += mbar_ValueChanged;
 			}
 
 
-            int btnW = 38;
-            int spann = 10;
+            int btnH = 38;
+            int gap = 10;
             // Buttons share one width, with a 10 px gap before, between and after them, and half
             // the division remainder goes on each side. For width 1278 and 3 outputs: (1278 - 40)
             // / 3 = 412, and left = (1278 - 1236 - 40) / 2 = 1.
-            int btnL = (pnl_Ch.Width - spann * (CSysMess.Dm.OutModeList.Keys.Count+1)) / CSysMess.Dm.OutModeList.Keys.Count;
-            int left = (pnl_Ch.Width - btnL * (CSysMess.Dm.OutModeList.Keys.Count) - spann * (CSysMess.Dm.OutModeList.Keys.Count+1)) / 2;
-            top = (pnl_Ch.Height - btnW)/2;
+            int btnW = (pnl_Ch.Width - gap * (CSysMess.Dm.OutModeList.Keys.Count+1)) / CSysMess.Dm.OutModeList.Keys.Count;
+            int left = (pnl_Ch.Width - btnW * (CSysMess.Dm.OutModeList.Keys.Count) - gap * (CSysMess.Dm.OutModeList.Keys.Count+1)) / 2;
+            top = (pnl_Ch.Height - btnH)/2;
             int index = 0;
             Control[] btns = new Control[pnl_Ch.Controls.Count];
             pnl_Ch.Controls.CopyTo(btns, 0);
@@ -142,10 +141,10 @@ namespace AppClient
                 btn.ShowNice = true;
                 btn.Radius = 2;
                 btn.RoundStyle = RoundStyle.DiagRight;
-                btn.Height = btnW;
-                btn.Width = btnL;
+                btn.Height = btnH;
+                btn.Width = btnW;
                 btn.BaseColor = Color.FromArgb(0, 16, 31);
-                btn.Left = left + spann * (index + 1) + btnL * (index);
+                btn.Left = left + gap * (index + 1) + btnW * (index);
                 btn.Top = top;
                 btn.Font = new System.Drawing.Font("Calibri", 10.5f, FontStyle.Regular);
                 btn.ForeColor = System.Drawing.Color.DarkGray;
@@ -216,12 +215,12 @@ namespace AppClient
 
             // The overlay shows only while online, for preset numbers up to 4, and without preset
             // admin rights.
-            bool b = true;
+            bool locked = true;
             if (CSysMess.Dm.PstInfo.Current > 4 || CSysMess.PresetAdmin)
-                b = false;
+                locked = false;
             if (CSysMess.Dm.Online == false)
-                b = false;
-            if (!b)
+                locked = false;
+            if (!locked)
             {
                 lbl_Qx.Visible = false;
             }
@@ -259,22 +258,22 @@ namespace AppClient
         public void SetLanguage()
         {
             
-            _tList.Clear();
+            _inputTextList.Clear();
             string str = AppCommon.GetText("C0029");
             string[] list = str.Split(';');
             foreach (string text in list)
             {
                 string[] strs = text.Split(':');
                 ushort key = UInt16.Parse(strs[0]);
-                _tList.Add(key, strs[1]);
+                _inputTextList.Add(key, strs[1]);
             }
 
-            string[] textlist = _tList[CSysMess.Dm.DevInfo.ProId].Split('|');
-            Dictionary<string, string> strList = new Dictionary<string, string>();
+            string[] textlist = _inputTextList[CSysMess.Dm.DevInfo.ProId].Split('|');
+            Dictionary<string, string> inputTexts = new Dictionary<string, string>();
             foreach (string e in textlist)
             {
                 string[] strs = e.Split('-');
-                strList.Add(strs[0], strs[1]);
+                inputTexts.Add(strs[0], strs[1]);
 
             }
             foreach (Control c in pnl.Controls)
@@ -282,7 +281,7 @@ namespace AppClient
                 if (!(c is MixBar))
                     continue;
                 MixBar mbar = c as MixBar;
-                mbar.IText = strList[mbar.Name];
+                mbar.IText = inputTexts[mbar.Name];
             }
 
             int i = 0;
@@ -305,7 +304,7 @@ namespace AppClient
 
         private void btn_Click(object sender, EventArgs e)
         {
-            MyBaseButton txt = sender as MyBaseButton;
+            MyBaseButton clicked = sender as MyBaseButton;
             foreach (Control c in pnl_Ch.Controls)
             {
                 MyBaseButton btn = c as MyBaseButton;
@@ -313,9 +312,9 @@ namespace AppClient
                 btn.BaseColor = Color.FromArgb(0, 16, 31);
             }
 
-            txt.BaseColor = Color.FromArgb(150, 15, 118, 211);
+            clicked.BaseColor = Color.FromArgb(150, 15, 118, 211);
 
-            _chn = txt.Name;
+            _chn = clicked.Name;
             RefreshForm();
         }
 
