@@ -30,20 +30,20 @@ namespace AppClient
             // Rows are keyed by the untranslated text in cname. When no row matches, the caller's
             // text is shown as given.
             string strFind = " frm='FrmMessBox' and ctype='MessageBox' and texttype=2 and langid='" + DevOpt.CSysMess.SysLang + "'";
-            System.Data.DataRow[] rtts = DevOpt.CSysMess.TextDt.Select(strFind + " and cname='" + EscapeFilter(title) + "'");
-            if (rtts.Length > 0)
-                this.Text = rtts[0]["ctext"].ToString();
-            rtts = DevOpt.CSysMess.TextDt.Select(strFind + " and cname='" + EscapeFilter(text) + "'");
-            if (rtts.Length == 0)
+            System.Data.DataRow[] rows = DevOpt.CSysMess.TextDt.Select(strFind + " and cname='" + EscapeFilter(title) + "'");
+            if (rows.Length > 0)
+                this.Text = rows[0]["ctext"].ToString();
+            rows = DevOpt.CSysMess.TextDt.Select(strFind + " and cname='" + EscapeFilter(text) + "'");
+            if (rows.Length == 0)
             {
                 txt_Message.Text = text;
             }
             else
             {
-                txt_Message.Text = rtts[0]["ctext"].ToString();
+                txt_Message.Text = rows[0]["ctext"].ToString();
             }
 
-            int iLeft = 15;
+            int gap = 15;
             // Any value other than OK and YesNoCancel gets the Yes/No layout.
             if (button == MessageBoxButtons.OK)
             {
@@ -61,9 +61,9 @@ namespace AppClient
                 this.btnCancel.Visible = true;
                 // Three 75px buttons with 15px gaps: (394 - 225 - 30) / 2 = 69, so No lands at 159
                 // and Cancel at 249.
-                this.btnYes.Left = (pnlBottom.Width - btnYes.Width * 3 - iLeft * 2) / 2;
-                this.btnNo.Left = this.btnYes.Right + iLeft;
-                this.btnCancel.Left = this.btnNo.Right + iLeft;
+                this.btnYes.Left = (pnlBottom.Width - btnYes.Width * 3 - gap * 2) / 2;
+                this.btnNo.Left = this.btnYes.Right + gap;
+                this.btnCancel.Left = this.btnNo.Right + gap;
                 this.btnYes.Text = AppCommon.GetText("C0059");
                 this.btnNo.Text = AppCommon.GetText("C0060");
                 this.btnCancel.Text = AppCommon.GetText("C0061");
@@ -74,8 +74,8 @@ namespace AppClient
                 this.btnNo.Visible = true;
                 this.btnCancel.Visible = false;
                 // Two buttons: (394 - 150 - 15) / 2 = 114, with No at 204.
-                this.btnYes.Left = (this.pnlBottom.Width - this.btnYes.Width * 2 - iLeft) / 2;
-                this.btnNo.Left = this.btnYes.Right + iLeft;
+                this.btnYes.Left = (this.pnlBottom.Width - this.btnYes.Width * 2 - gap) / 2;
+                this.btnNo.Left = this.btnYes.Right + gap;
                 this.btnYes.Text = AppCommon.GetText("C0059");
                 this.btnNo.Text = AppCommon.GetText("C0060");
             }
