@@ -65,8 +65,8 @@ namespace AppClient
         {
             // A control counts as covered when the shared table has any row with this form's name
             // and the control's name, whatever its language or text type.
-            DataRow[] dr = CSysMess.TextDt.Select("frm='" + _frm.Name+"' and  cname='"+p.Name + "'");
-            if (dr.Length == 0)
+            DataRow[] rows = CSysMess.TextDt.Select("frm='" + _frm.Name+"' and  cname='"+p.Name + "'");
+            if (rows.Length == 0)
             {
                 // The control itself is listed unless it is a plain container, but its children
                 // are still walked below.
@@ -75,31 +75,31 @@ namespace AppClient
                     chl.Items.Add(p.Name);
                 }
             }
-            foreach (Control phe in p.Controls)
+            foreach (Control child in p.Controls)
             {
                 // Leaf controls are listed whatever their type, even panels and picture boxes.
-                if (phe.Controls.Count == 0)
+                if (child.Controls.Count == 0)
                 {
-                    DataRow[] dr1 = CSysMess.TextDt.Select("frm='" + _frm.Name + "' and  cname='" + phe.Name + "'");
-                    if (dr1.Length == 0)
+                    DataRow[] childRows = CSysMess.TextDt.Select("frm='" + _frm.Name + "' and  cname='" + child.Name + "'");
+                    if (childRows.Length == 0)
                     {
-                        chl.Items.Add(phe.Name);
+                        chl.Items.Add(child.Name);
                     }
                 }
                 else
                 {
                     // A container implementing IText is listed as one entry and its children are
                     // not walked.
-                    if (phe is IText)//有子集，把本身填入
+                    if (child is IText)//有子集，把本身填入
                     {
-                        DataRow[] dr1 = CSysMess.TextDt.Select("frm='" + _frm.Name + "' and  cname='" + phe.Name + "'");
-                        if (dr1.Length == 0)
+                        DataRow[] childRows = CSysMess.TextDt.Select("frm='" + _frm.Name + "' and  cname='" + child.Name + "'");
+                        if (childRows.Length == 0)
                         {
-                            chl.Items.Add(phe.Name);
+                            chl.Items.Add(child.Name);
                         }
                     }
                     else
-                        this.FindControl(phe);
+                        this.FindControl(child);
                 }
             }
             
@@ -120,12 +120,11 @@ namespace AppClient
             // Selection lives in the SelectBox column as "T"/"F", matching the grid column's
             // TrueValue and FalseValue. The shared table keeps ticks made in other windows'
             // dialogs, so only the rows this grid shows (this window's texttype 1 rows) are taken.
-            DataRow[] rs = Array.FindAll(CSysMess.TextDt.Select("SelectBox='T'"), r => r["frm"].ToString() == _frm.Name && r["texttype"].ToString() == "1");
-            if (rs.Length == 0) return;
-            int c = rs.Length;
-            for (int i = 0; i < c; i++)
+            DataRow[] ticked = Array.FindAll(CSysMess.TextDt.Select("SelectBox='T'"), r => r["frm"].ToString() == _frm.Name && r["texttype"].ToString() == "1");
+            if (ticked.Length == 0) return;
+            for (int i = 0; i < ticked.Length; i++)
             {
-                rs[i].Delete();
+                ticked[i].Delete();
             }
             // AcceptChanges drops the rows marked deleted, so the copy written below no longer
             // contains them.
@@ -174,14 +173,14 @@ namespace AppClient
                     continue;
                 // Controls.Find searches only the descendants of _frm, so the form's own name
                 // yields an empty array and is routed to AddControl(_frm) directly.
-                Control[] ctrS = _frm.Controls.Find(s, true);
-                if (ctrS.Length == 0 && s == _frm.Name)
+                Control[] found = _frm.Controls.Find(s, true);
+                if (found.Length == 0 && s == _frm.Name)
                 {
                     this.AddControl(_frm);
                     continue;
                 }
                 else
-                    this.AddControl(ctrS[0]);
+                    this.AddControl(found[0]);
 
             }
             // Rebinding shows the new rows; rebuilding the list removes the controls that were
@@ -222,14 +221,14 @@ namespace AppClient
             }
             else if (c is MyImageButton)
             {
-                MyImageButton lb = c as MyImageButton;
+                MyImageButton button = c as MyImageButton;
                 DataRow dr = CSysMess.TextDt.NewRow();
                 dr["langid"] = CSysMess.SysLang;
                 dr["frm"] = _frm.Name;
                 dr["cname"] = c.Name;
                 dr["ctype"] = c.GetType().ToString();
                 dr["ctext"] = c.Text;
-                dr["tptext"] = lb.ToolTipText;
+                dr["tptext"] = button.ToolTipText;
                 dr["texttype"] = 1;
                 CSysMess.TextDt.Rows.Add(dr);
             }
@@ -287,11 +286,11 @@ namespace AppClient
         {
             // Writes the selection mark to the bound DataRow rather than the cell, so only rows
             // visible in the filtered grid are marked.
-            foreach (DataGridViewRow dr in datagrid.Rows)
+            foreach (DataGridViewRow row in datagrid.Rows)
             {
                 // DataBoundItem is a DataRowView because the grid is bound to a DataView.
-                DataRow dr1 = ((dr).DataBoundItem as DataRowView).Row;
-                dr1["SelectBox"] = this.Select_AllRow.Checked ? "T" : "F";
+                DataRow dataRow = (row.DataBoundItem as DataRowView).Row;
+                dataRow["SelectBox"] = this.Select_AllRow.Checked ? "T" : "F";
             }
         }
 
