@@ -26,12 +26,12 @@ namespace AppClient
     {
         private string _controlIndex = null;
         /// <summary>
-        /// X and Y are the reference width and height that OnResize divides by, matching the
-        /// designer size 86×213. theight and tsize are the track-line height and tracker size at
+        /// _refWidth is the reference width that OnResize divides by, matching the designer width
+        /// 86. _trackLineHeight and _trackerSize are the track-line height and tracker size at
         /// that reference width.
         /// </summary>
-        private float X = 86; private float Y = 213; private int theight = 6;
-        private Size tsize = new Size(15, 20);
+        private float _refWidth = 86; private int _trackLineHeight = 6;
+        private Size _trackerSize = new Size(15, 20);
         /// <summary>
         /// Gain in display units. tBar holds the same value times 100, and upDowTxt holds it
         /// unscaled.
@@ -57,7 +57,7 @@ namespace AppClient
         /// <summary>
         /// Only "ms", "cm" and "inch" cause the DelayUnit setter to reconfigure the delay box.
         /// </summary>
-        string _delayUint = "ms";
+        string _delayUnit = "ms";
         /// <summary>
         /// Maximum delay in ms. It only reaches upText_Delay when DelayUnit is next set.
         /// </summary>
@@ -304,24 +304,22 @@ namespace AppClient
                 // Takes hundredths of a millisecond. For example, 125 becomes 1.25 ms, which
                 // MsToOther converts into the current DelayUnit before it is shown.
                 _delayValue = value;
-                float vtmp = _delayValue / 100;
-                vtmp = AppCommon.MsToOther(vtmp, this.DelayUnit);
                 // If upText_Delay raises ValueChanged for this assignment,
                 // upText_Delay_ValueChanged converts the value back. Its equality check suppresses
                 // DelayValueChanged when the round trip returns the same number.
-                upText_Delay.Value = vtmp;
+                upText_Delay.Value = AppCommon.MsToOther(_delayValue / 100, this.DelayUnit);
             }
         }
         public string DelayUnit
         {
-            get { return _delayUint; }
+            get { return _delayUnit; }
             set
             {
                 // Each recognised unit sets the decimal places, all four step sizes and the
                 // maximum before writing the value, so the value is formatted and limited in the
                 // new unit. Any other string is stored without touching the box.
-                _delayUint = value;
-                if (_delayUint == "ms")
+                _delayUnit = value;
+                if (_delayUnit == "ms")
                 {
                     upText_Delay.Unit = "";
                     // v is the stored delay in ms, so a _delayValue of 250 gives 2.5.
@@ -336,7 +334,7 @@ namespace AppClient
                     this.upText_Delay.MaxValue = _delayMax;
                     this.upText_Delay.Value = AppCommon.OtherToMs(v, "ms");
                 }
-                else if (_delayUint == "cm")
+                else if (_delayUnit == "cm")
                 {
                     upText_Delay.Unit = "";
                     float v = _delayValue / 100;
@@ -351,7 +349,7 @@ namespace AppClient
                     this.upText_Delay.Value = AppCommon.MsToOther(v, "cm");
 
                 }
-                else if (_delayUint == "inch")
+                else if (_delayUnit == "inch")
                 {
                     upText_Delay.Unit = "";
                     float v = _delayValue / 100;
@@ -512,7 +510,7 @@ namespace AppClient
             set
             {
                 _linked = value;
-                if (_linked == true)
+                if (_linked)
                 {
                     this.btn_Text.Image = Resources.linked;
                 }
@@ -822,9 +820,7 @@ namespace AppClient
         public string GetLableText()
         {
             // Returns a single "name|text" pair for btn_Mute, in the format SetLableText reads.
-            string vtmp = "";
-            vtmp += btn_Mute.Name + "|" + this.btn_Mute.Text;
-            return vtmp;
+            return btn_Mute.Name + "|" + this.btn_Mute.Text;
         }
         /// <summary>
         /// Accepts "name|text" pairs separated by ';', such as "a|x;b|y". Each name is looked up
@@ -838,25 +834,24 @@ namespace AppClient
             try
             {
                 if (string.IsNullOrEmpty(NameAndTexts)) return;
-                string[] v = NameAndTexts.Split(new char[] { ';' });
-                foreach (string vv in v)
+                string[] pairs = NameAndTexts.Split(new char[] { ';' });
+                foreach (string pair in pairs)
                 {
-                    string[] vvv = vv.Split(new char[] { '|' });
-                    if (vvv.Length < 2)
+                    string[] parts = pair.Split(new char[] { '|' });
+                    if (parts.Length < 2)
                     {
                         continue;
                     }
-                    Control[] tmpcs = this.Controls.Find(vvv[0], true);
-                    if (tmpcs.Length == 0)
+                    Control[] found = this.Controls.Find(parts[0], true);
+                    if (found.Length == 0)
                     {
                         continue;
                     }
-                    SelectButton ctmp = tmpcs[0] as SelectButton;
-                    if (ctmp == null)
+                    if (!(found[0] is SelectButton))
                     {
                         continue;
                     }
-                    tmpcs[0].Text = vvv[1];
+                    found[0].Text = parts[1];
                 }
             }
             catch
@@ -994,12 +989,12 @@ namespace AppClient
             //需要改变百分比
             this._value = this.upDowTxt.Value;
             // The text value times 100, rounded, so 3.25 gives 325.
-            int vtmp = Convert.ToInt32(this._value*100);
+            int position = Convert.ToInt32(this._value*100);
             // If the fader already holds this position, nothing is moved or raised. This stops the
             // fader and text box from each notifying for the same change.
-            if (vtmp != tBar.Value)
+            if (position != tBar.Value)
             {
-                tBar.Value = vtmp;
+                tBar.Value = position;
                 if (this.ValueChanged != null)
                 {
                     this.ValueChanged(this, e);
@@ -1097,14 +1092,13 @@ namespace AppClient
         /// </summary>
         private void upText_Delay_ValueChanged(object sender, EventArgs e)
         {
-            float tmp = upText_Delay.Value;
             // Converts the shown number back to ms and stores it in hundredths, so in ms mode 1.25
             // becomes 125.
-            tmp = AppCommon.OtherToMs(upText_Delay.Value, DelayUnit);
+            float ms = AppCommon.OtherToMs(upText_Delay.Value, DelayUnit);
             // Stops the write-backs from DelayValue and DelayUnit from raising DelayValueChanged
             // when the stored value has not moved.
-            if (_delayValue == tmp * 100) return;
-            _delayValue =tmp * 100;
+            if (_delayValue == ms * 100) return;
+            _delayValue =ms * 100;
             if (this.DelayValueChanged != null)
             {
                 this.DelayValueChanged(this, e);
@@ -1169,7 +1163,6 @@ namespace AppClient
                     drawRect.Left + drawRect.Width / 2, drawRect.Bottom - height * i, strFmt);
             }
             //绘制最上面一个值
-            strText = Convert.ToString(maximum / this.tBar.TickMultiple, 10);
             // The maximum is always labelled at the rect's top edge; 1500 / 100 gives "+15".
             tmp = maximum / this.tBar.TickMultiple;
             strText = tmp.ToString();
@@ -1187,7 +1180,7 @@ namespace AppClient
             //绘制线的笔刷
             Pen blackPen = new Pen(tickColor, 1);
             //线上最大点数
-            float x, y;
+            float majorStep, minorStep;
 
 
             int heightCount = (maximum - minimum) / tickFrequency;
@@ -1198,22 +1191,22 @@ namespace AppClient
             int smallCount = tickFrequency / smallTickFrequency - 1;
 
             //skipHeight 大锯齿格的高度
-            y = drawRect.Height * tickFrequency / (maximum - minimum);
-            // Minor spacing as a fraction of the major spacing y, which is a quarter of it for
+            majorStep = drawRect.Height * tickFrequency / (maximum - minimum);
+            // Minor spacing as a fraction of the major spacing, which is a quarter of it for
             // 150/600.
-            x = y * ((float)smallTickFrequency / (float)tickFrequency);
+            minorStep = majorStep * ((float)smallTickFrequency / tickFrequency);
             for (int i = 0; i <= heightCount; i++)
             {
                 float x0 = drawRect.Left;
-                float y0 = drawRect.Bottom - y * i;
+                float y0 = drawRect.Bottom - majorStep * i;
                 // Each major line spans the rect width. Minor ticks are 8 pixels long starting at
                 // smallX, and are skipped once they would reach the top edge.
                 g.DrawLine(blackPen, x0, y0, drawRect.Right, y0);
                 for (int k = 1; k <= smallCount; k++)
                 {
-                    if ((y0 - x * k) > drawRect.Top)
+                    if ((y0 - minorStep * k) > drawRect.Top)
                     {
-                        g.DrawLine(blackPen, smallX, y0 - x * k, smallX + 8, y0 - x * k);
+                        g.DrawLine(blackPen, smallX, y0 - minorStep * k, smallX + 8, y0 - minorStep * k);
                     }
                 }
             }
@@ -1225,23 +1218,23 @@ namespace AppClient
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            // Only the width ratio is applied. At width 172 against X 86 the factor is 2, giving a
-            // track line of 12 and a tracker of 30×40, which keeps tsize's 15:20 aspect.
-            float wd = this.Width / X;
-            float ht = this.Height / Y;
-            tBar.TrackLineHeight = Convert.ToInt32(theight * wd);
-            tBar.TrackerSize = new Size(Convert.ToInt32(tsize.Width * wd), Convert.ToInt32(tsize.Width * wd * tsize.Height / tsize.Width));
+            // Only the width ratio is applied. At width 172 against 86 the factor is 2, giving a
+            // track line of 12 and a tracker of 30×40, which keeps _trackerSize's 15:20 aspect.
+            float ratio = this.Width / _refWidth;
+            tBar.TrackLineHeight = Convert.ToInt32(_trackLineHeight * ratio);
+            tBar.TrackerSize = new Size(Convert.ToInt32(_trackerSize.Width * ratio), Convert.ToInt32(_trackerSize.Width * ratio * _trackerSize.Height / _trackerSize.Width));
         }
 
         public void SetWidth(int wd)
         {
-            // X becomes the new width first, so the OnResize triggered by setting Width sees a
-            // ratio of 1 and restores theight and tsize. The next lines also set them explicitly.
-            X = wd;
+            // _refWidth becomes the new width first, so the OnResize triggered by setting Width sees
+            // a ratio of 1 and restores _trackLineHeight and _trackerSize. The next lines also set
+            // them explicitly.
+            _refWidth = wd;
             this.Width = wd;
 
-            tBar.TrackLineHeight = theight;
-            tBar.TrackerSize = tsize;
+            tBar.TrackLineHeight = _trackLineHeight;
+            tBar.TrackerSize = _trackerSize;
             // The channel and output buttons span the full width less a 2-pixel margin on each
             // side.
             this.btn_Text.Width = this.Width - 4;
