@@ -423,7 +423,7 @@ namespace AppClient
             set { _modAddr = value; }
         }
 
-        public Color BackColor
+        public new Color BackColor
         {
             get { return base.BackColor; }
             set
@@ -567,8 +567,7 @@ namespace AppClient
 
         public string GetLableText()
         {
-            string _ret = "";
-            return _ret;
+            return "";
         }
 
         /// <summary>
@@ -583,26 +582,25 @@ namespace AppClient
             {
                 if (string.IsNullOrEmpty(NameAndTexts))
                     return;
-                string[] nametextarr = NameAndTexts.Split(';');
-                foreach (string nametext in nametextarr)
+                string[] pairs = NameAndTexts.Split(';');
+                foreach (string pair in pairs)
                 {
-                    string[] texts = nametext.Split('|');
-                    if (texts.Length < 2)
+                    string[] parts = pair.Split('|');
+                    if (parts.Length < 2)
                     {
                         continue;
                     }
-                    Control[] c = Controls.Find(texts[0], true);
-                    if (c.Length == 0)
+                    Control[] found = Controls.Find(parts[0], true);
+                    if (found.Length == 0)
                     {
                         continue;
                     }
 
-                    SelectButton l = c[0] as SelectButton;
-                    if (l == null)
+                    if (!(found[0] is SelectButton))
                     {
                         continue;
                     }
-                    c[0].Text = texts[1];
+                    found[0].Text = parts[1];
                 }
             }
             catch
@@ -733,26 +731,26 @@ namespace AppClient
 
         private void tBar_MouseWheel(object sender, MouseEventArgs e)
         {
-            int tbval = this.tBar.Value;
+            int position = this.tBar.Value;
             // Only the sign of Delta counts, never its size, so each wheel event is one
             // SmallChange step. A Delta of zero steps down.
             if (e.Delta > 0)
             {
-                tbval += this.tBar.SmallChange;
-                if (tbval > this.tBar.Maximum)
+                position += this.tBar.SmallChange;
+                if (position > this.tBar.Maximum)
                 {
-                    tbval = this.tBar.Maximum;
+                    position = this.tBar.Maximum;
                 }
             }
             else
             {
-                tbval -= tBar.SmallChange;
-                if (tbval < tBar.Minimum)
+                position -= tBar.SmallChange;
+                if (position < tBar.Minimum)
                 {
-                    tbval = tBar.Minimum;
+                    position = tBar.Minimum;
                 }
             }
-            tBar.Value = tbval;
+            tBar.Value = position;
 
             // This applies the same rounding to displayed decimals and the same change test as
             // tBar_Scroll, so wheel and drag report alike.
@@ -767,8 +765,6 @@ namespace AppClient
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Rectangle rect = this.ClientRectangle;
-            Graphics g = e.Graphics;
             if (_borderStyle == BorderStyle.None)
                 return;
             using (Pen pen = new Pen(_borderColor))
@@ -817,7 +813,7 @@ namespace AppClient
 
                         if (ValueChanged != null)
                         {
-                            ValueChanged(this, new EventArgs()); ;
+                            ValueChanged(this, new EventArgs());
                         }
                         break;
                     case Keys.PageDown:
@@ -830,7 +826,7 @@ namespace AppClient
 
                         if (ValueChanged != null)
                         {
-                            ValueChanged(this, new EventArgs()); ;
+                            ValueChanged(this, new EventArgs());
                         }
 
                         break;
@@ -844,7 +840,7 @@ namespace AppClient
 
                         if (ValueChanged != null)
                         {
-                            ValueChanged(this, new EventArgs()); ;
+                            ValueChanged(this, new EventArgs());
                         }
                         break;
                     default:
@@ -878,8 +874,8 @@ namespace AppClient
                         continue;
                     }
 
-                    NgTextBar l = c as NgTextBar;
-                    l.Activity = false;
+                    NgTextBar strip = c as NgTextBar;
+                    strip.Activity = false;
                 }
             }
 
@@ -939,19 +935,19 @@ namespace AppClient
                 // drawn twice; it is always drawn separately at the top. With the designer values,
                 // 5500 / 600 = 9 with remainder 100, so labels run from -40 to +14 in steps of 6,
                 // and then +15 is drawn at the top.
-                int i = (maximum - minimum) / tickFrequency;
+                int heightCount = (maximum - minimum) / tickFrequency;
 
 
                 if ((maximum - minimum) % tickFrequency == 0)
-                    i--;
+                    heightCount--;
 
 
-                StringFormat m_stringformat = new StringFormat();
-                m_stringformat.FormatFlags = StringFormatFlags.NoWrap;
-                m_stringformat.LineAlignment = StringAlignment.Center;
-                m_stringformat.Alignment = StringAlignment.Center;
-                m_stringformat.Trimming = StringTrimming.EllipsisCharacter;
-                m_stringformat.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.Show;
+                StringFormat format = new StringFormat();
+                format.FormatFlags = StringFormatFlags.NoWrap;
+                format.LineAlignment = StringAlignment.Center;
+                format.Alignment = StringAlignment.Center;
+                format.Trimming = StringTrimming.EllipsisCharacter;
+                format.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.Show;
                 Brush brushtext = new SolidBrush(foreColor);
                 String text;
 
@@ -959,7 +955,7 @@ namespace AppClient
                 // about 16.0.
                 float height = drawRect.Height * tickFrequency / (maximum - minimum);
                 int val = 0;
-                for (int j = 0; j <= i; j++)
+                for (int j = 0; j <= heightCount; j++)
                 {
                     // Integer division truncates toward zero, so -350 shows as -3. Positive labels
                     // get a leading "+", and zero does not.
@@ -970,11 +966,10 @@ namespace AppClient
                     g.DrawString(text, font, brushtext,
                             drawRect.Left + drawRect.Width / 2,
                             drawRect.Bottom - height * j,
-                              m_stringformat);
+                              format);
                 }
 
 
-                text = Convert.ToString(maximum / tBar.TickMultiple, 10);
                 val = maximum / tBar.TickMultiple;
                 text = val.ToString();
                 if (val > 0)
@@ -982,33 +977,33 @@ namespace AppClient
                 g.DrawString(text, font, brushtext,
                     drawRect.Left + drawRect.Width / 2,
                     drawRect.Top,
-                      m_stringformat);
-                m_stringformat.Dispose();
+                      format);
+                format.Dispose();
                 brushtext.Dispose();
             }
             else
             {
                 if (maximum == minimum) return;
 
-                int i = (maximum - minimum) / tickFrequency;
+                int heightCount = (maximum - minimum) / tickFrequency;
 
 
                 if ((maximum - minimum) % tickFrequency == 0)
-                    i--;
+                    heightCount--;
 
 
-                StringFormat m_stringformat = new StringFormat();
-                m_stringformat.FormatFlags = StringFormatFlags.NoWrap;
-                m_stringformat.LineAlignment = StringAlignment.Center;
-                m_stringformat.Alignment = StringAlignment.Center;
-                m_stringformat.Trimming = StringTrimming.EllipsisCharacter;
-                m_stringformat.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.Show;
+                StringFormat format = new StringFormat();
+                format.FormatFlags = StringFormatFlags.NoWrap;
+                format.LineAlignment = StringAlignment.Center;
+                format.Alignment = StringAlignment.Center;
+                format.Trimming = StringTrimming.EllipsisCharacter;
+                format.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.Show;
                 Brush brushtext = new SolidBrush(foreColor);
                 String text;
 
                 float height = drawRect.Height * tickFrequency / (maximum - minimum);
                 int val = 0;
-                for (int j = 0; j <= i; j++)
+                for (int j = 0; j <= heightCount; j++)
                 {
                     val = (minimum + tickFrequency * j) / tBar.TickMultiple;
                     text = val.ToString();
@@ -1017,11 +1012,10 @@ namespace AppClient
                     g.DrawString(text, font, brushtext,
                             drawRect.Left + 1,
                             drawRect.Bottom - height * j,
-                              m_stringformat);
+                              format);
                 }
 
 
-                text = Convert.ToString(maximum / tBar.TickMultiple, 10);
                 val = maximum / tBar.TickMultiple;
                 text = val.ToString();
                 if (val > 0)
@@ -1030,8 +1024,8 @@ namespace AppClient
                 g.DrawString(text, font, brushtext,
                     drawRect.Left + 1,
                     drawRect.Top,
-                      m_stringformat);
-                m_stringformat.Dispose();
+                      format);
+                format.Dispose();
                 brushtext.Dispose();
             }
         }
@@ -1043,35 +1037,35 @@ namespace AppClient
                 if (maximum == minimum) return;
 
                 Pen tickPen = new Pen(tickColor, 1F);
-                float x1, y1;
+                float majorStep, minorStep;
                 // The count of major ticks follows the same rule as the labels, so lines and text
                 // stay aligned.
-                int i = (maximum - minimum) / tickFrequency;
+                int heightCount = (maximum - minimum) / tickFrequency;
 
                 if ((maximum - minimum) % tickFrequency == 0)
-                    i--;
+                    heightCount--;
 
                 // With TickFrequency 600 and SmallTickFrequency 150, this gives 600 / 150 - 1 = 3
                 // minor ticks in each interval.
-                int j = tickFrequency / smallTickFrequency - 1;//中间需要画的小格子的数量 
+                int smallCount = tickFrequency / smallTickFrequency - 1;//中间需要画的小格子的数量 
 
-                x1 = drawRect.Height * tickFrequency / (maximum - minimum);
+                majorStep = drawRect.Height * tickFrequency / (maximum - minimum);
 
-                y1 = x1 * ((float)smallTickFrequency / (float)tickFrequency);
+                minorStep = majorStep * ((float)smallTickFrequency / tickFrequency);
 
-                for (int k = 0; k <= i; k++)
+                for (int k = 0; k <= heightCount; k++)
                 {
-                    float x11 = drawRect.Left;
-                    float y11 = (drawRect.Bottom - x1 * (float)k);
+                    float x0 = drawRect.Left;
+                    float y0 = drawRect.Bottom - majorStep * k;
 
-                    g.DrawLine(tickPen, x11, y11, drawRect.Right, +y11);
-                    for (int l = 1; l <= j; l++)
+                    g.DrawLine(tickPen, x0, y0, drawRect.Right, y0);
+                    for (int l = 1; l <= smallCount; l++)
                     {
                         // Minor ticks that would pass the top edge are skipped, because the last
                         // interval can be shorter than a full one.
-                        if (y11 - y1 * (float)l > drawRect.Top)
+                        if (y0 - minorStep * l > drawRect.Top)
                         {
-                            g.DrawLine(tickPen, smallX, y11 - y1 * l, smallX + 8, y11 - y1 * l);
+                            g.DrawLine(tickPen, smallX, y0 - minorStep * l, smallX + 8, y0 - minorStep * l);
                         }
                     }
                 }
@@ -1086,29 +1080,29 @@ namespace AppClient
                 if (maximum == minimum) return;
 
                 Pen tickPen = new Pen(tickColor, 1F);
-                float x1, y1;
-                int i = (maximum - minimum) / tickFrequency;
+                float majorStep, minorStep;
+                int heightCount = (maximum - minimum) / tickFrequency;
 
                 if ((maximum - minimum) % tickFrequency == 0)
-                    i--;
+                    heightCount--;
 
-                int j = tickFrequency / smallTickFrequency - 1;//中间需要画的小格子的数量 
+                int smallCount = tickFrequency / smallTickFrequency - 1;//中间需要画的小格子的数量 
 
-                x1 = drawRect.Height * tickFrequency / (maximum - minimum);
+                majorStep = drawRect.Height * tickFrequency / (maximum - minimum);
 
-                y1 = x1 * ((float)smallTickFrequency / (float)tickFrequency);
+                minorStep = majorStep * ((float)smallTickFrequency / tickFrequency);
 
-                for (int k = 0; k <= i; k++)
+                for (int k = 0; k <= heightCount; k++)
                 {
-                    float x11 = drawRect.Left;
-                    float y11 = (drawRect.Bottom - x1 * (float)k);
+                    float x0 = drawRect.Left;
+                    float y0 = drawRect.Bottom - majorStep * k;
 
-                    g.DrawLine(tickPen, x11, y11, drawRect.Right, +y11);
-                    for (int l = 1; l <= j; l++)
+                    g.DrawLine(tickPen, x0, y0, drawRect.Right, y0);
+                    for (int l = 1; l <= smallCount; l++)
                     {
-                        if (y11 - y1 * (float)l > drawRect.Top)
+                        if (y0 - minorStep * l > drawRect.Top)
                         {
-                            g.DrawLine(tickPen, 0, y11 - y1 * l, smallX - 1, y11 - y1 * l);
+                            g.DrawLine(tickPen, 0, y0 - minorStep * l, smallX - 1, y0 - minorStep * l);
                         }
                     }
                 }
