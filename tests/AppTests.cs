@@ -96,7 +96,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J0_StartsOnChannelOneWithTheThreeScreens()
+        public void StartsOnChannelOneWithTheThreeScreens()
         {
             Start(5);
             Assert.AreEqual("INFO proid=22 preset=5", _dev.WaitLine("INFO", 2000));
@@ -114,7 +114,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J1_ChannelSelectorShowsTheChannelFromTheModel()
+        public void ChannelSelectorShowsTheChannelFromTheModel()
         {
             Start(5);
             CSysMess.Dm.EqList["Out2"][3].Gain = -450;
@@ -127,7 +127,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J2_GainBoxEditFollowsPartnerAndSendsLater()
+        public void GainBoxEditFollowsPartnerAndSendsLater()
         {
             Start(5);
             _dev.WaitLine("INFO", 2000);
@@ -155,7 +155,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J3_DraggingABandPointMovesItsSliderAndSends()
+        public void DraggingABandPointMovesItsSliderAndSends()
         {
             Start(5);
             EqualizerList eq = Find<EqualizerList>(F2, "Eq");
@@ -170,7 +170,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J5_DraggingTheHighPassHandleStoresShowsAndSends()
+        public void DraggingTheHighPassHandleStoresShowsAndSends()
         {
             Start(5);
             EqualizerList eq = Find<EqualizerList>(F2, "Eq");
@@ -185,7 +185,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J6_ChannelButtonTogglesItsOverlay()
+        public void ChannelButtonTogglesItsOverlay()
         {
             Start(5);
             EqualizerList eq = Find<EqualizerList>(F2, "Eq");
@@ -199,7 +199,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J12_MixChannelButtonsShowGainsAndGreyDisabledInputs()
+        public void MixChannelButtonsShowGainsAndGreyDisabledInputs()
         {
             Start(5);
             Form f5 = AppCommon.OpenForm["Frm005"];
@@ -230,7 +230,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J4_BandBypassSendsAtOnceAndRecomputesAllBypass()
+        public void BandBypassSendsAtOnceAndRecomputesAllBypass()
         {
             Start(5);
             EqualizerList eq = Find<EqualizerList>(F2, "Eq");
@@ -248,7 +248,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J7_ResetConfirmedRestoresTableDefaultsForChannelAndPartner()
+        public void ResetConfirmedRestoresTableDefaultsForChannelAndPartner()
         {
             Start(5);
             CSysMess.Dm.EqList["Out0"][2].Fc = 999;
@@ -270,7 +270,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J8_BypassButtonTogglesEveryBand()
+        public void BypassButtonTogglesEveryBand()
         {
             Start(5);
             Click("btn_Bypass");
@@ -283,7 +283,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J9_GeqModeResetsAndLocksFcAndQ()
+        public void GeqModeResetsAndLocksFcAndQ()
         {
             Start(5);
             CSysMess.Dm.EqList["Out0"][4].Fc = 77;
@@ -298,7 +298,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J10_PermissionOverlayOnlineOnPresetsOneToFour()
+        public void PermissionOverlayOnlineOnPresetsOneToFour()
         {
             Start(3);
             Assert.IsTrue(Find<Label>(F2, "lbl_Qx").Visible);
@@ -328,7 +328,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J11_ResizeRescalesChannelButtonsAndLabels()
+        public void ResizeRescalesChannelButtonsAndLabels()
         {
             Start(5);
             Control btn = F2.Controls.Find("Out7", true)[0];
@@ -341,7 +341,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J15_TextsInTheConfiguredLanguage()
+        public void TextsInTheConfiguredLanguage()
         {
             CSysMess.SysLang = "cn";
             Start(5);
@@ -360,7 +360,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J16_LanguageEditorAddsRowsAndSavesForTheNextStart()
+        public void LanguageEditorAddsRowsAndSavesForTheNextStart()
         {
             Start(5);
             using (FrmLanguageSet frm = new FrmLanguageSet(_main))
@@ -422,7 +422,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J17_MessageBoxLayoutLabelsAndEscape()
+        public void MessageBoxLayoutLabelsAndEscape()
         {
             AppCommon.LoadData();
             using (FrmMessBox box = new FrmMessBox("x", "y", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning))

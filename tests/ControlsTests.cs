@@ -6,7 +6,7 @@ using NUnit.Framework;
 namespace AppClient.Tests
 {
     /// <summary>
-    /// The strip controls (J18, J19) and the rules of UpDownText and EqControl. User input is
+    /// The strip controls and the rules of UpDownText and EqControl. User input is
     /// driven through the controls' own protected handlers, as a key press or click would.
     /// </summary>
     [TestFixture]
@@ -42,7 +42,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J18_NiceTextBar_FaderDelayAndMute()
+        public void NiceTextBar_FaderDelayAndMute()
         {
             MyNiceTextBar bar = new MyNiceTextBar();
             bar.MaxValue = 15;
@@ -83,7 +83,7 @@ namespace AppClient.Tests
         }
 
         [Test]
-        public void J19_NgTextBar_ArrowKeysAndActiveStrip()
+        public void NgTextBar_ArrowKeysAndActiveStrip()
         {
             Panel parent = new Panel();
             NgTextBar a = new NgTextBar();

@@ -80,8 +80,8 @@ namespace AppClient.Tests
     }
 
     /// <summary>
-    /// The link, the stand-in's frame checks and the commands of Frm005 (J13) and Frm006 (J14)
-    /// as the device sees them.
+    /// The link, the stand-in's frame checks and the commands of Frm005 and Frm006 as the device
+    /// sees them.
     /// </summary>
     [TestFixture]
     public class DeviceTests

@@ -8,7 +8,7 @@ using WinCtls;
 namespace AppClient.Tests
 {
     /// <summary>
-    /// The EQ curve: the response it draws and the point/handle dragging of J3 and J5.
+    /// The EQ curve: the response it draws and the point/handle dragging.
     /// </summary>
     [TestFixture]
     public class EqualizerListTests

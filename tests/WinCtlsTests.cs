@@ -7,8 +7,8 @@ using WinCtls;
 namespace AppClient.Tests
 {
     /// <summary>
-    /// The mouse rules of the WinCtls faders: MixBar (Frm005's bars, J12/J13) and MyNewTrackBar
-    /// (the strips' gain fader, J18/J19). Mouse input goes through the controls' protected handlers.
+    /// The mouse rules of the WinCtls faders: MixBar (Frm005's bars) and MyNewTrackBar (the
+    /// strips' gain fader). Mouse input goes through the controls' protected handlers.
     /// </summary>
     [TestFixture]
     public class WinCtlsTests
