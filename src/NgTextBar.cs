@@ -101,7 +101,7 @@ namespace AppClient
             // OnMouseDown through this loop.
             foreach (Control c in this.Controls)
             {
-                c.MouseDown += new MouseEventHandler(c_MouseDown);
+                c.MouseDown += new MouseEventHandler(child_MouseDown);
             }
 
             this.tBar.BackColor = this.BackColor;
@@ -851,7 +851,7 @@ namespace AppClient
             return ret;
         }
 
-        private void c_MouseDown(object sender, MouseEventArgs e)
+        private void child_MouseDown(object sender, MouseEventArgs e)
         {
             this.OnMouseDown(e);
         }
